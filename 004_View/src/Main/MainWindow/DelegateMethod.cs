@@ -1,0 +1,9 @@
+namespace View.Main.MainWindow
+{
+    /// <summary>
+	/// Window.ShowDialog前の初期化処理
+	/// </summary>
+	internal delegate void DelegateMethod();
+
+
+}
