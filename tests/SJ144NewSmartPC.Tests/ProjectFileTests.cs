@@ -1,0 +1,8 @@
+using SJ144_NewSmartPC.Model.MonitorTool;
+
+namespace SJ144NewSmartPC.Tests
+{
+    public class ProjectFileTests
+    {
+    }
+}
