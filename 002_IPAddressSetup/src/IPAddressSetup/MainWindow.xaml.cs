@@ -317,10 +317,6 @@ namespace IPAddressSetup
             CheckButtonResetEnable();
         }
 
-        /// <summary>
-        /// Not wired in the window's markup, so these checks run only if this handler is attached
-        /// elsewhere.
-        /// </summary>
         private void newIP_LostFocus(object sender, RoutedEventArgs e)
         {
             // IPアドレスのフォーマットチェック
