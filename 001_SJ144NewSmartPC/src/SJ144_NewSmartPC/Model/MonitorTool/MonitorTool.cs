@@ -1589,6 +1589,7 @@ namespace SJ144_NewSmartPC.Model.MonitorTool
                 }
             } catch (Exception e) {
                 logger.Warn(e.ToString());
+                return false;
             }
 
             return true;
@@ -3336,6 +3337,9 @@ namespace SJ144_NewSmartPC.Model.MonitorTool
                 case "LOGGING_EXTERNAL_OUTPUT2":
                     SensorNWUSetting.ExternalOutput2 = (byte)var_ret;
                     break;
+                case "FLOWDATA_OUTPUT_SIZE":
+                    SensorNWUSetting.FlowDataNum = var_ret;
+                    break;
                 default:
                     continue;
                 }
@@ -4486,9 +4490,6 @@ namespace SJ144_NewSmartPC.Model.MonitorTool
                     return false;
                 }
 
-                // ".csv" is always added to the given path.
-                StreamWriter writer = new StreamWriter(masterFilePath + ".csv");
-
                 var ampNum = 0;
                 if(type == 1)
                 {
@@ -4502,6 +4503,8 @@ namespace SJ144_NewSmartPC.Model.MonitorTool
                 {
                     return false;
                 }
+                // ".csv" is always added to the given path.
+                StreamWriter writer = new StreamWriter(masterFilePath + ".csv");
                 // The first line records the amplifier type of the analysed channel;
                 // ReadMasterFile does not check it.
                 string buff = ProjectNWUSetting.AMPUnit[ampNum].AMPType;
@@ -4747,10 +4750,8 @@ namespace SJ144_NewSmartPC.Model.MonitorTool
             string strWeelIFVal = "0000";
             ulong var_value = ConvertIPAddrToHex(SensorNWUSetting.IPAddress);
             ulong var_value2 = ConvertIPAddrToHex(SensorNWUSetting.SubnetMask);
-            // The reply is made of hex IP, hex mask and fixed zero fields. The "X" format drops
-            // leading zeros, so an address whose first octet is below 16 gives fewer than 8
-            // digits.
-            string strIFSetting = var_value.ToString("X") + var_value2.ToString("X") + strEmptyVal + strEmptyVal + strEmptyVal + strWeelIFVal;
+            // The value is made of hex IP, hex mask (8 digits each) and fixed zero fields.
+            string strIFSetting = var_value.ToString("X8") + var_value2.ToString("X8") + strEmptyVal + strEmptyVal + strEmptyVal + strWeelIFVal;
 
             retryCount = 0;
             while (retryCount < RETRY_COUNT

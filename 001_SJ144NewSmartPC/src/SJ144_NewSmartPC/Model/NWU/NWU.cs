@@ -110,6 +110,7 @@ namespace SJ144_NewSmartPC.Model.NWU
             LOGGING_OUTPUT_DATA19 = 0x3E,
             LOGGING_OUTPUT_DATA20 = 0x3F,
 
+            LOGGING_EXTERNAL_INPUT1 = 0x40,                         // データロギング外入力1
             LOGGING_EXTERNAL_INPUT2 = 0x41,                         // ロギング外部入力2
             LOGGING_EXTERNAL_OUTPUT1 = 0x42,                        // ロギング外部出力1
             LOGGING_EXTERNAL_OUTPUT2 = 0x43,                        // ロギング外部出力2
