@@ -262,9 +262,8 @@ namespace IODD
                     }
 
                     XDocument document = new XDocument();
-                    // The path is joined with a backslash, and a file that fails to parse throws
-                    // out of this method.
-                    document = XDocument.Load(directory + @"\" + name);
+                    // A file that fails to parse throws out of this method.
+                    document = XDocument.Load(Path.Combine(directory, name));
                     // The first file loaded for a code is kept. Directory.GetFiles gives no
                     // ordering guarantee, so when two files map to one code, either may win.
                     if (!LanguageDic.ContainsKey(id + languageCode))

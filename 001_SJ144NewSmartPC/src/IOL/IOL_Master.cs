@@ -1,5 +1,6 @@
 using IODD;
 using LogControl;
+using NLog;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -2410,6 +2411,8 @@ namespace IOL
             int upper = 0;
             uint lower_uint = 0;
             uint upper_uint = 0;
+            float lower_float = 0;
+            float upper_float = 0;
             bool hasRange = false;
 
             switch (pInfo.Datatype)
@@ -2426,6 +2429,13 @@ namespace IOL
                             {
                                 lower_uint = (uint)lowerValueRetval;
                                 upper_uint = (uint)upperValueRetval;
+                                hasRange = true;
+                                break;
+                            }
+                            else if (pInfo.Datatype == "Float32T")
+                            {
+                                lower_float = (float)lowerValueRetval;
+                                upper_float = (float)upperValueRetval;
                                 hasRange = true;
                                 break;
                             }
@@ -2469,7 +2479,7 @@ namespace IOL
                             }
                         case "Float32T":
                             var floatval = Convert.ToSingle(value);
-                            if (floatval < (float)lower || floatval > (float)upper)
+                            if (floatval < lower_float || floatval > upper_float)
                             {
                                 return false;
                             }
@@ -2721,8 +2731,8 @@ namespace IOL
                 new WordsManagement.WordsManagement();
             // 0 selects English. Every other value selects Japanese.
             converter.Language =
-                (WordsManagement.EnumLanguage)(language == (int)WordsManagement.EnumLanguage.En ?
-                 WordsManagement.EnumLanguage.En : WordsManagement.EnumLanguage.Ja);
+                (WordsManagement.EnumLanguage)(language == (int)WordsManagement.EnumLanguage.English ?
+                 WordsManagement.EnumLanguage.English : WordsManagement.EnumLanguage.Japanese);
 
             using (FileIO.CSVFileWriter writer = new FileIO.CSVFileWriter())
             {
@@ -3048,7 +3058,7 @@ namespace IOL
                     {
                         if (Devices[i].DeviceExist)
                         {
-                            warning = Devices[i].IODDInfo != null ? EnumIOLEventStatus.NoError : EnumIOLEventStatus.UnSupportedIODD;
+                            warning = Devices[i].IODDInfo != null ? EnumIOLEventStatus.NoError : EnumIOLEventStatus.NoIODD;
                         }
                         else
                         {
@@ -3060,7 +3070,7 @@ namespace IOL
                             }
                             if (vendorid == 0 && deviceid == 0)
                             {
-                                warning = Devices[i].IODDInfo != null ? EnumIOLEventStatus.WarningPort : EnumIOLEventStatus.UnSupportedIODD;
+                                warning = Devices[i].IODDInfo != null ? EnumIOLEventStatus.Warning : EnumIOLEventStatus.NoIODD;
                             }
                             else
                             {
@@ -3360,7 +3370,7 @@ namespace IOL
             foreach (var param in paramList)
             {
                 result = WriteDeviceParameter(port, param);
-                if (result <= -1 && 5 <= result)
+                if (result <= -1 || 5 <= result)
                 { return result; }
                 result2 = GetDeviceParameter(port, param);
                 if(result2!=0)
@@ -4690,7 +4700,7 @@ namespace IOL
 
                 // Only rows whose CommunicationType mask contains the current master's type are
                 // kept. That is why the _MLP and _CLI variants of an index never appear together.
-                if (((byte)masterParam[i, 21] & masterType) == masterType)
+                if ((Convert.ToByte(masterParam[i, 21]) & masterType) == masterType)
                 {
                     var param = new MasterParameterInfo();
 
@@ -4761,7 +4771,7 @@ namespace IOL
             for (int j = 0; j < portParam.GetLength(0); j++)
             {
 
-                if (((byte)portParam[j, 21] & masterType) == masterType)
+                if ((Convert.ToByte(portParam[j, 21]) & masterType) == masterType)
                 {
                     for (int i = 0; i < IOL_DEVICE_MAX; i++)
                     {

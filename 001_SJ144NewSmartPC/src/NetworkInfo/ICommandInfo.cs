@@ -402,7 +402,9 @@ namespace NetworkInfo
             /// <summary> UR通信 </summary>
             UR = 0,
             /// <summary> SLMP通信 </summary>
-            SLMP = 1
+            SLMP = 1,
+            /// <summary> UC2 legacy ASCII communication (receives end at CR LF) </summary>
+            UC2Legacy = 2
         }
     }
 }

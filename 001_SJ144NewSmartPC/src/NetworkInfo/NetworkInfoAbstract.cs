@@ -7,9 +7,6 @@ using Xml = System.Xml.Serialization;
 
 namespace NetworkInfo
 {
-  using CommandInfo = CommandInfo.CommandInfo;
-  using ICommandInfo = CommandInfo.ICommandInfo;
-
   /// <summary>
   /// Base for a network I/O master client. Subclasses supply the frame lengths and response
   /// parsing; this class builds commands through CommandService and sends them through
@@ -426,6 +423,12 @@ namespace NetworkInfo
         case Product.ParameterMaster.NW_NETWORK_COM_CYCLE:
           command = this.commandService.GetNetworkComCycleCommand();
           break;
+        case Product.ParameterMaster.NW_NETWORK_TIMEOUT:
+          command = this.commandService.GetNetworkTimeoutCommand();
+          break;
+        case Product.ParameterMaster.ADDRESS_DEFAULT_GATEWAY:
+          command = this.commandService.GetDefaultGatewayCommand();
+          break;
         case Product.ParameterMaster.ADDRESS_SUBNET_MASK:
           command = this.commandService.GetSubnetMaskCommand();
           break;
@@ -506,6 +509,12 @@ namespace NetworkInfo
           break;
         case Product.ParameterMaster.COMM_TIME_INFO_ALLOCATION:
           command = this.commandService.SetTimeInfoAllocationCommand(value);
+          break;
+        case Product.ParameterMaster.NW_NETWORK_TIMEOUT:
+          command = this.commandService.SetNetworkTimeoutCommand(value);
+          break;
+        case Product.ParameterMaster.ADDRESS_DEFAULT_GATEWAY:
+          command = this.commandService.SetDefaultGatewayCommand(value);
           break;
         case Product.ParameterMaster.ADDRESS_SUBNET_MASK:
           command = this.commandService.SetSubnetMaskCommand(value);
