@@ -1,0 +1,21 @@
+// Stand-in of the IO-Link master device (UR framing over UDP on 127.0.0.1): starts IolMasterServer.
+using IolMasterStub;
+
+// Arguments: [IODD folder] [UDP port]. Each device IODD found in the folder is plugged into the
+// next port, starting at port 0.
+string folder = args.Length > 0 ? args[0] : ".";
+int udpPort = args.Length > 1 ? int.Parse(args[1]) : IolMasterServer.DefaultPort;
+
+using var server = new IolMasterServer(udpPort);
+int port = 0;
+foreach (var file in IolDevice.FindDeviceIodds(folder))
+{
+    var device = server.Plug(port, file);
+    Console.WriteLine($"port {port}: vendor {device.VendorId} device {device.DeviceId} ({Path.GetFileName(file)})");
+    port++;
+}
+server.Start();
+Console.WriteLine($"IO-Link master stand-in on 127.0.0.1:{udpPort}, serial {server.Serial}. Ctrl+C stops it.");
+var stop = new ManualResetEventSlim();
+Console.CancelKeyPress += (s, e) => { e.Cancel = true; stop.Set(); };
+stop.Wait();
