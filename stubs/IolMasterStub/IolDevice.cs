@@ -31,7 +31,7 @@ namespace IolMasterStub
 
         private readonly Dictionary<int, DeviceObject> objects = new Dictionary<int, DeviceObject>();
         private readonly Dictionary<string, XElement> datatypes = new Dictionary<string, XElement>();
-        private uint processCounter;
+        private ushort processCounter;
 
         public int VendorId { get; }
         public int DeviceId { get; }
@@ -136,16 +136,17 @@ namespace IolMasterStub
             return true;
         }
 
-        /// <summary>Process data in: a count of the reads so far, big-endian, in the IODD's length.</summary>
+        /// <summary>
+        /// Process data in, in the IODD's length: the count of reads so far as a 16-bit big-endian
+        /// number in its first two bytes, the rest zero.
+        /// </summary>
         public byte[] NextProcessDataIn()
         {
             processCounter++;
-            var data = new byte[ProcessInLength];
-            for (int i = 0; i < data.Length && i < 4; i++)
-            {
-                data[data.Length - 1 - i] = (byte)(processCounter >> (8 * i));
-            }
-            return data;
+            var data = new byte[Math.Max(2, ProcessInLength)];
+            data[0] = (byte)(processCounter >> 8);
+            data[1] = (byte)processCounter;
+            return data[..ProcessInLength];
         }
 
         private void RunSystemCommand(byte command)

@@ -49,9 +49,9 @@ namespace IolMasterStub
         }
 
         /// <summary>Connects a device described by its IODD to a port (0-15).</summary>
-        public IolDevice Plug(int port, string ioddFile)
+        public IolDevice Plug(int port, string ioddFile, string standardFile = null)
         {
-            var device = new IolDevice(ioddFile);
+            var device = new IolDevice(ioddFile, standardFile);
             lock (sync)
             {
                 devices[port] = device;
@@ -177,7 +177,7 @@ namespace IolMasterStub
             values[(2, 0)] = new byte[] { 2 };
             values[(4, 0)] = new byte[] { 7 };
             values[(6, 0)] = new byte[] { 24 };
-            values[(60, 0)] = BitConverter.GetBytes(10000u);
+            values[(60, 0)] = BitConverter.GetBytes(10203u);
             values[(63, 0)] = BitConverter.GetBytes((ushort)240);
             values[(64, 0)] = BitConverter.GetBytes((short)350);
             values[(IdxSubnetMask, 0)] = IPAddress.Parse("255.0.0.0").GetAddressBytes().Reverse().ToArray();
@@ -232,7 +232,7 @@ namespace IolMasterStub
                 case IdxMacSerial:
                     var ident = new byte[24];
                     Mac.CopyTo(ident, 0);
-                    Encoding.ASCII.GetBytes(Serial).CopyTo(ident, 8);
+                    Encoding.ASCII.GetBytes(Serial.PadRight(16)).CopyTo(ident, 8);
                     return ident;
                 default:
                     return (byte[])Get(index, sub).Clone();
