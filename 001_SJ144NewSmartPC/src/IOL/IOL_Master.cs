@@ -4983,7 +4983,7 @@ namespace IOL
             // The identity block holds the vendor ID in bytes 0–1 and the device ID in bytes 2–4.
             // Both are read little-endian on the host. For example, bytes 34 12 gives vendor ID
             // 0x1234.
-            vendorid = BitConverter.ToInt16(vendorByte, 0);
+            vendorid = BitConverter.ToUInt16(vendorByte, 0);
 
             // 3byteのままBitConverter.ToInt32()を実行できないのでデータサイズを4byteに合わせる
             Array.Resize(ref deviceByte, 4);
@@ -5941,9 +5941,10 @@ namespace IOL
         {
             if (bytes == null || bytes.Length == 0) { return null; }
 
-            // Reverses the caller's array in place. Bit 0 of the BitArray then becomes the lowest
-            // bit of the last received byte, so bit offsets count from the end of the data. For
-            // example, received AA BB with offset 0 and length 8 gives 0xBB.
+            // Reverses a copy, so the caller's array stays as received. Bit 0 of the BitArray then
+            // becomes the lowest bit of the last received byte, so bit offsets count from the end
+            // of the data. For example, received AA BB with offset 0 and length 8 gives 0xBB.
+            bytes = (byte[])bytes.Clone();
             if (BitConverter.IsLittleEndian) { Array.Reverse(bytes); }
             var bitArray = new BitArray(bytes);
 
