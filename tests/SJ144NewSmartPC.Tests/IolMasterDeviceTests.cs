@@ -33,14 +33,14 @@ namespace SJ144NewSmartPC.Tests
             server.Dispose();
         }
 
-        private static IOL_Master NewMaster(string ioddFolder = null)
+        private static IOL_Master NewMaster()
         {
             var m = new IOL_Master(Product);
-            m.UpdateIODDInfo(ioddFolder ?? IoddFolder);
+            Assert.True(m.UpdateIODDInfo(IoddFolder));
             return m;
         }
 
-        private void ReadPortWithDevice(IOL_Master m, int port)
+        private static void ReadPortWithDevice(IOL_Master m, int port)
         {
             Assert.Equal(0, m.LoadProjectPortParameters(port));
             Assert.Equal(0, m.SetPortIOSetting(port, true, true));
