@@ -1673,9 +1673,9 @@ namespace View.Charts.BaseGraph
                 double[] masterData = Array.Empty<double>();
 
                 //ファイル取得
-                if (!App.MTool.ImportMasterData(dlg.FileName, out masterData, TabNumber))
+                if (!App.MTool.ImportMasterData(dlg.FileName, ref masterData, TabNumber))
                 {
-                    MiscLibrary.OutputError(ErrorType.ErrorTypeEnum.E0003, MethodInfo.GetCurrentMethod().Name, "ImportMasterData", is_show_messagebox: true, Properties.Resources.Analize_MasterData, dlg.FileName);
+                    MiscLibrary.OutputError(ErrorType.ErrorTypeEnum.E0003, MethodInfo.GetCurrentMethod().Name, "ImportMasterData", showMessageBox: true, Properties.Resources.Analize_MasterData, dlg.FileName);
                     return;
                 }
 
@@ -1684,7 +1684,7 @@ namespace View.Charts.BaseGraph
 
                 if (size <= 0)
                 {
-                    MiscLibrary.OutputError(ErrorType.ErrorTypeEnum.E0003, MethodInfo.GetCurrentMethod().Name, "GetMasterDataSize", is_show_messagebox: true, Properties.Resources.Analize_MasterData, dlg.FileName);
+                    MiscLibrary.OutputError(ErrorType.ErrorTypeEnum.E0003, MethodInfo.GetCurrentMethod().Name, "GetMasterDataSize", showMessageBox: true, Properties.Resources.Analize_MasterData, dlg.FileName);
                     return;
                 }
 
@@ -1771,7 +1771,7 @@ namespace View.Charts.BaseGraph
                 string fullPath = System.IO.Path.GetDirectoryName(dlg.FileName) + "\\" + System.IO.Path.GetFileNameWithoutExtension(dlg.FileName);
                 if (!App.MTool.ExportMasterData(fullPath, _graphDataController.GetCriteria(), (int)_currentGraphFunction, TabNumber))
                 {
-                    MiscLibrary.OutputError(ErrorType.ErrorTypeEnum.E0011, MethodInfo.GetCurrentMethod().Name, "ExportMasterData", is_show_messagebox: true, Properties.Resources.SuperPosition_Criteria, dlg.FileName);
+                    MiscLibrary.OutputError(ErrorType.ErrorTypeEnum.E0011, MethodInfo.GetCurrentMethod().Name, "ExportMasterData", showMessageBox: true, Properties.Resources.SuperPosition_Criteria, dlg.FileName);
                     return;
                 }
 
@@ -1784,7 +1784,7 @@ namespace View.Charts.BaseGraph
                 if (!ChartUtil.SaveAnalysisChartSettings
                     (_analysisChartSettingInfo, TabNumber, _currentGraphFunction))
                 {
-                    MiscLibrary.OutputError(ErrorType.ErrorTypeEnum.E0017, MethodInfo.GetCurrentMethod().Name, "Error on SaveAnalysisChartSettings", is_show_messagebox: true);
+                    MiscLibrary.OutputError(ErrorType.ErrorTypeEnum.E0017, MethodInfo.GetCurrentMethod().Name, "Error on SaveAnalysisChartSettings", showMessageBox: true);
                 }
             }
             catch (Exception e)
@@ -2299,8 +2299,8 @@ namespace View.Charts.BaseGraph
                         {
                             //要素数が指定数以上なら、最初側の値を削る
                             int delCount = xvalues.Length - DispGraphData.DispGraphDataController.DATA_COUNT_MAX + 1;
-                            xvalues = ChartUtil.ShiftArray<double>(xvalues, delCount);
-                            yvalues = ChartUtil.ShiftArray<double>(yvalues, delCount);
+                            xvalues = ChartUtil.ShiftArray(xvalues, delCount);
+                            yvalues = ChartUtil.ShiftArray(yvalues, delCount);
                         }
                         else
                         {

@@ -405,14 +405,7 @@ namespace View.Charts.BaseGraph
         {
             if (!_disposedValue)
             {
-                if (disposing)
-                {
-                    // These fields are static and shared by every instance, so disposing one
-                    // instance clears the tables for all of them; _featureScaleXArray is not
-                    // cleared.
-                    _measureScaleXArray = null;
-                    _scaleYArray = null;
-                }
+                // The scale tables are static and shared by every instance, so they stay.
                 _disposedValue = true;
             }
         }

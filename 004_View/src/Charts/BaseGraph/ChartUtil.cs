@@ -48,7 +48,7 @@ namespace View.Charts.BaseGraph
         /// <summary>
         /// 間引きした配列の作成
         /// </summary>
-        public static Type[] ExtractDataAtIntervals<Type>(Type[] orgDataList ,int interval)
+        public static Type[] ExtractDataAtIntervals<Type>(this Type[] orgDataList ,int interval)
         {
             Type[] extractDataList = null;
 
@@ -146,7 +146,7 @@ namespace View.Charts.BaseGraph
         /// <summary>
         ///　WPFのブラシに変換
         /// </summary>
-        public static Brush ConvMediaColorFromDrawingColor(System.Drawing.Color drawingColor)
+        public static Brush ConvMediaColorFromDrawingColor(this System.Drawing.Color drawingColor)
         {
             return new SolidColorBrush(System.Windows.Media.Color.FromRgb(drawingColor.R, drawingColor.G, drawingColor.B));
         }

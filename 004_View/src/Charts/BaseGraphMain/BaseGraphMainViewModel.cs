@@ -429,9 +429,9 @@ namespace View.Charts.BaseGraphMain
 
             GraphDrawEventArgs drawInfo = new GraphDrawEventArgs();
             drawInfo.GraphName = _graphName;
-            // GraphDrawStart is raised only when logging; drawing without a log reports
-            // DrawingGraph.
-            drawInfo.GraphStatus = useLog ? DrawGraphStatus.EnumDrawGraphStatus.GraphDrawStart : DrawGraphStatus.EnumDrawGraphStatus.DrawingGraph;
+            // StarOutptLog is raised only when logging; drawing without a log reports
+            // StratNoLog.
+            drawInfo.GraphStatus = useLog ? DrawGraphStatus.EnumDrawGraphStatus.StarOutptLog : DrawGraphStatus.EnumDrawGraphStatus.StratNoLog;
             OnGraphDrawStatusChanged(drawInfo);
         }
 

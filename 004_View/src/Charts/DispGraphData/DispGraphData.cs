@@ -3,7 +3,6 @@ using View.Common.DataStruct;
 using View.Common.Enums;
 using View.Common.Lib;
 using System.Linq;
-using View.Common.Setting.File;
 using View.Charts.BaseGraph;
 
 namespace View.Charts.DispGraphData

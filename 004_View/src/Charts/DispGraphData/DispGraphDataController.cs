@@ -5,7 +5,6 @@ using System.Linq;
 using View.Common.Lib;
 using View.Common.Enums;
 using View.Charts.BaseGraph;
-using View.Common.Setting.File;
 
 namespace View.Charts.DispGraphData
 {

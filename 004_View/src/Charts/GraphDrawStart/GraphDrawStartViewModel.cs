@@ -3,7 +3,6 @@ using System.Runtime.CompilerServices;
 using View.Common.BaseClass;
 using View.Common.Enums;
 using View.Common.Lib;
-using View.Common.Setting.File;
 using View.Main.Lib;
 using System.Reflection;
 using System.Windows;

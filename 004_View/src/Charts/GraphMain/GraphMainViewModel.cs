@@ -233,7 +233,7 @@ public class GraphMainViewModel : ViewModelBase, IDisposable
     {
         // Any status other than Stop counts as drawing, and the most recent event from either
         // graph wins.
-        if (e.GraphStatus == EnumGraphStatusDrawing.Stop)
+        if (e.GraphStatus == DrawGraphStatus.EnumDrawGraphStatus.Stop)
             _isGraphDrawing = false;
         else
             _isGraphDrawing = true;

@@ -16,7 +16,7 @@ namespace View.Common.Lib
     /// <summary>
     /// 共通処理クラス
     /// </summary>
-    public class MiscLibrary
+    public static class MiscLibrary
     {
         /// <summary>
         /// 指定の時間だけスリープさせる
@@ -50,7 +50,7 @@ namespace View.Common.Lib
             MainWindowViewModel vm = (MainWindowViewModel)System.Windows.Application.Current.MainWindow.DataContext;
             if (vm != null)
             {
-                if (vm.DisplayMode == MainWindowViewModel.EnumDisplayMode.ONLINE)
+                if (vm.DisplayMode == View.Main.CommonItem.EnumDisplayMode.Online)
                 {
                     ret = true;
                 }
@@ -73,7 +73,7 @@ namespace View.Common.Lib
             {
                 // Online reads the count from the sensor setting and offline from the project
                 // setting, so the two can differ for the same session.
-                if (vm.DisplayMode == MainWindowViewModel.EnumDisplayMode.ONLINE)
+                if (vm.DisplayMode == View.Main.CommonItem.EnumDisplayMode.Online)
                 {
                     num = App.MTool.SensorNWUSetting.AMPNum;
                 }
@@ -128,7 +128,7 @@ namespace View.Common.Lib
         /// </summary>
         /// <param name="ex">catchした例外</param>
         /// <param name="message">追加メッセージ</param>
-        public static void OutputExceptionError(Exception ex, string message = null)
+        public static void OutputExceptionError(this Exception ex, string message = null)
         {
             // A null exception still leaves a log line, so the extra message below is never logged
             // on its own without context.
@@ -153,7 +153,7 @@ namespace View.Common.Lib
         /// <param name="funcName">関数名</param>
         /// <param name="comment">プログラム領域表示</param>
         /// <param name="showMessageBox">trueの場合エラーメッセージを表示</param>
-        public static void OutputError(ErrorType.ErrorTypeEnum error, string funcName, string comment, bool showMessageBox)
+        public static void OutputError(ErrorType.ErrorTypeEnum error, string funcName, string comment, bool showMessageBox = true)
         {
             // 例外処理
             if (ErrorType.ErrorTypeEnum.E0009 <= error && error <= ErrorType.ErrorTypeEnum.E0010

@@ -1,5 +1,4 @@
 using System.Windows.Controls;
-using View.Charts.CommonControl;
 
 namespace View.Charts.Differnce.MasterDiffGraphMain
 {

@@ -4,7 +4,6 @@ using View.Charts.BaseGraph;
 using View.Charts.BaseGraphMain;
 using View.Charts.Differnce.MasterDiffGraph;
 using View.Common.Enums;
-using View.Common.Control;
 using View.Common.Lib;
 using View.Properties;
 

@@ -1,4 +1,3 @@
-using View.Charts.Mathmatic;
 using View.Common.BaseClass;
 using View.Common.Lib;
 using View.Properties;

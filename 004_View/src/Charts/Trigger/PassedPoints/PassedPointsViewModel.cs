@@ -1,5 +1,4 @@
 using System;
-using View.Charts.Mathmatic;
 using View.Common.BaseClass;
 using View.Common.Lib;
 using View.Properties;

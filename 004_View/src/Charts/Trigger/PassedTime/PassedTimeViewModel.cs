@@ -1,6 +1,5 @@
 using System;
 using System.Collections.ObjectModel;
-using View.Charts.Mathmatic;
 using View.Common.BaseClass;
 using View.Properties;
 

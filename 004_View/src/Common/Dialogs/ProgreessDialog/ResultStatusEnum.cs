@@ -20,5 +20,10 @@ namespace View.Common.Dialogs.ProgreessDialog
 		/// 異常終了
 		/// </summary>
 		Error,
+
+		/// <summary>
+		/// キャンセル
+		/// </summary>
+		Cancel,
 	}
 }

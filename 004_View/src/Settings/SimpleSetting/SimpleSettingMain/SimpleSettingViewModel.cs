@@ -436,7 +436,7 @@ namespace View.Settings.SimpleSetting.SimpleSettingMain
             this._channelListVm.IsEnable = false;
             GraphDrawEventArgs e = new GraphDrawEventArgs();
             e.GraphName = Resources.Graph_MeasuredValue;
-            e.GraphStatus = useLog ? DrawGraphStatus.EnumDrawGraphStatus.MonitoringLog : DrawGraphStatus.EnumDrawGraphStatus.Monitoring;
+            e.GraphStatus = useLog ? DrawGraphStatus.EnumDrawGraphStatus.StarOutptLog : DrawGraphStatus.EnumDrawGraphStatus.StratNoLog;
             this.OnGraphDrawStatusChanged(e);
         }
 
@@ -963,7 +963,7 @@ namespace View.Settings.SimpleSetting.SimpleSettingMain
 
                     // 計測接続
                     ErrorType.ErrorTypeEnum ret = App.Connector.ConnectForFlowData();
-                    if (ret != ErrorType.ErrorTypeEnum.Normal)
+                    if (ret != ErrorType.ErrorTypeEnum.None)
                     {
                         App.Connector.DisConnect(true);
                         MiscLibrary.OutputError(ret, MethodBase.GetCurrentMethod().Name, "ConnectForFlowData", true);

@@ -1675,7 +1675,7 @@ namespace View.Settings.SimpleSetting.TrendGraph
             else
             {
                 ErrorTypeEnum errorType = App.Connector.ConnectByProject();
-                if (errorType != ErrorTypeEnum.NULL)
+                if (errorType != ErrorTypeEnum.None)
                 {
                     //NWU接続中にエラーが発生 E0003
                     MiscLibrary.OutputError(errorType, MethodBase.GetCurrentMethod().Name, "ConnectByProject");
@@ -1717,7 +1717,7 @@ namespace View.Settings.SimpleSetting.TrendGraph
             // On success, the connection stays open and the refreshed AMPUnit entry replaces
             // AmpInfo before the values are re-applied to the screen. Any failure disconnects.
             ErrorTypeEnum errorType = App.Connector.ConnectByProject();
-            if (errorType != ErrorTypeEnum.NULL)
+            if (errorType != ErrorTypeEnum.None)
             {
                 //NWU接続中にエラーが発生 E0003
                 MiscLibrary.OutputError(errorType, MethodBase.GetCurrentMethod().Name, "ConnectByProject");
