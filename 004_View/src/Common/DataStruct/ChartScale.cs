@@ -20,5 +20,11 @@ namespace View.Common.DataStruct
 
         /// <summary>軸の最大値</summary>
         public double Max { get; }
+
+        /// <summary>軸の幅</summary>
+        public double Length
+        {
+            get { return Max - Min; }
+        }
     }
 }
