@@ -37,6 +37,12 @@ namespace View.Main.MainWindow
         /// <summary>計測モード</summary>
         public EnumDisplayMode DisplayMode { get; }
 
+        /// <summary>ウィンドウタイトル</summary>
+        public string Title
+        {
+            get { return App.AppName + " - " + DisplayMode; }
+        }
+
         /// <summary>表示中の画面</summary>
         public EnumModeDisplay ModeDisplay
         {
