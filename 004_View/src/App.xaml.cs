@@ -69,9 +69,13 @@ namespace View
 
             bool online = mode == StartMode.Normal || mode == StartMode.CreateFileOnline || mode == StartMode.OpenFileOnline;
             Connector = new Connector(online);
+            var window = new View.Main.MainWindow.MainWindow();
+            window.DataContext = new MainWindowViewModel(online ? EnumDisplayMode.Online : EnumDisplayMode.Offline);
+            MainWindow = window;
             if (online)
             {
-                // The unit's settings give the amp count and the amp types the screens show.
+                // Connected once the screens listen to ConnectedChanged; the unit's settings give the
+                // amp count and the amp types the screens show.
                 ErrorType.ErrorTypeEnum error = Connector.ConnectByProject();
                 if (error == ErrorType.ErrorTypeEnum.None && !MTool.ReadNWUSettingFromSensor())
                 {
@@ -83,9 +87,6 @@ namespace View
                 }
             }
 
-            var window = new View.Main.MainWindow.MainWindow();
-            window.DataContext = new MainWindowViewModel(online ? EnumDisplayMode.Online : EnumDisplayMode.Offline);
-            MainWindow = window;
             window.Show();
         }
 
