@@ -244,6 +244,38 @@ namespace View.Charts.BaseGraph
         }
 
         /// <summary>
+        /// Y判定スケール（トレンド）: rows at 1.5, 3.5, 5.5 and 7.5 with 1.5 to spare each side.
+        /// </summary>
+        public ChartScale GetChartScaleYJudge()
+        {
+            return new ChartScale(0, 0, 9);
+        }
+
+        /// <summary>
+        /// 最大の X 測定値スケール
+        /// </summary>
+        public ChartScale GetChartScaleXMax()
+        {
+            return _measureScaleXArray[_measureScaleXArray.Length - 1];
+        }
+
+        /// <summary>
+        /// 最大の Y 測定値スケール
+        /// </summary>
+        public ChartScale GetChartScaleYMax()
+        {
+            return _scaleYArray[_scaleYArray.Length - 1];
+        }
+
+        /// <summary>
+        /// 最大の X スケールで表示できる点数
+        /// </summary>
+        public double GetMaxPoint()
+        {
+            return GetChartScaleXMax().Max;
+        }
+
+        /// <summary>
         /// 特徴点同期Xスケールのインデックスを取得する。
         /// </summary>
         /// <returns>Xスケールのインデックス</returns>

@@ -482,7 +482,7 @@ namespace View.Settings.AdvancedSetting.AmpDetailSetting
 
                 switch (SelectAnalog)
                 {
-                    case AmpSettingAnalogOutput.EnumAnalogOutput._m5_5V:
+                    case AmpSettingAnalogOutput.EnumAnalogOutput.M5_5V:
                         ret = true;
                         break;
                 }
@@ -1750,7 +1750,7 @@ namespace View.Settings.AdvancedSetting.AmpDetailSetting
             {
                 // NoForce is the initial Language value, so a setting read from the device without
                 // an explicit language blocks sending until one is chosen.
-                if (SelectLanguage == AmpSettingLanguage.EnumLanguage.NoForce)
+                if (SelectLanguage == AmpSettingLanguage.EnumLanguage.None)
                 {
                     result = false;
                     MiscLibrary.ShowWarningMessageBox(ErrorType.ErrorTypeEnum.W0027);
@@ -2334,7 +2334,7 @@ namespace View.Settings.AdvancedSetting.AmpDetailSetting
             _valueInfoList.Add(new ValueInfo((int)EnumValue.LowTH1, 0, -999999900, 999999900, convertPer: CONVERT_10US_MM));
             _valueInfoList.Add(new ValueInfo((int)EnumValue.LowTH2, 0, -999999900, 999999900, convertPer: CONVERT_10US_MM));
             _valueInfoList.Add(new ValueInfo((int)EnumValue.LowTH3, 0, -999999900, 999999900, convertPer: CONVERT_10US_MM));
-            _valueInfoList.Add(new ValueInfo((int)EnumValue.Calculation, (int)AmpSettingCalculation.EnumCalculation.Normal, (int)AmpSettingCalculation.EnumCalculation.Normal, (int)AmpSettingCalculation.EnumCalculation.OneTenSub, EnumItemType.Select));
+            _valueInfoList.Add(new ValueInfo((int)EnumValue.Calculation, (int)AmpSettingCalculation.EnumCalculation.Off, (int)AmpSettingCalculation.EnumCalculation.Off, (int)AmpSettingCalculation.EnumCalculation.A_B, EnumItemType.Select));
             _valueInfoList.Add(new ValueInfo((int)EnumValue.Thickness, 0, -999999900, 999999900, convertPer: CONVERT_10US_MM));
             _valueInfoList.Add(new ValueInfo((int)EnumValue.Analog, 0, 0, 4, EnumItemType.Select));
             _valueInfoList.Add(new ValueInfo((int)EnumValue.AverageRate, 4, 0, 12, EnumItemType.Select));
@@ -2359,19 +2359,19 @@ namespace View.Settings.AdvancedSetting.AmpDetailSetting
             _valueInfoList.Add(new ValueInfo((int)EnumValue.ScalingDisplayAfter1, 0, -999999900, 999999900, convertPer: CONVERT_10US_MM));
             _valueInfoList.Add(new ValueInfo((int)EnumValue.ScalingDisplayBefore2, 0, -999999900, 999999900, convertPer: CONVERT_10US_MM));
             _valueInfoList.Add(new ValueInfo((int)EnumValue.ScalingDisplayAfter2, 0, -999999900, 999999900, convertPer: CONVERT_10US_MM));
-            _valueInfoList.Add(new ValueInfo((int)EnumValue.Detection, (int)AmpSettingDetection.EnumDetection.Diffuse, (int)AmpSettingDetection.EnumDetection.Diffuse, (int)AmpSettingDetection.EnumDetection._3_4LightBeam, EnumItemType.Select));
-            _valueInfoList.Add(new ValueInfo((int)EnumValue.MeasDirection, (int)AmpSettingDirection.EnumDirection._PP, (int)AmpSettingDirection.EnumDirection._PP, (int)AmpSettingDirection.EnumDirection._PN, EnumItemType.Select));
+            _valueInfoList.Add(new ValueInfo((int)EnumValue.Detection, (int)AmpSettingDetection.EnumDetection.Max, (int)AmpSettingDetection.EnumDetection.Max, (int)AmpSettingDetection.EnumDetection.Far, EnumItemType.Select));
+            _valueInfoList.Add(new ValueInfo((int)EnumValue.MeasDirection, (int)AmpSettingDirection.EnumDirection.Normal, (int)AmpSettingDirection.EnumDirection.Normal, (int)AmpSettingDirection.EnumDirection.Reverse, EnumItemType.Select));
             _valueInfoList.Add(new ValueInfo((int)EnumValue.Difference, (int)SettingOffOn.EnumOffOn.Off, (int)SettingOffOn.EnumOffOn.Off, (int)SettingOffOn.EnumOffOn.On, EnumItemType.Select));
             _valueInfoList.Add(new ValueInfo((int)EnumValue.DifferenceCalculation, 1, 1, 8000));
-            _valueInfoList.Add(new ValueInfo((int)EnumValue.OutputLogic, (int)AmpSettingOutputLogic.EnumOutputLogic.Normal, (int)AmpSettingOutputLogic.EnumOutputLogic.Normal, (int)AmpSettingOutputLogic.EnumOutputLogic.Negative, EnumItemType.Select));
+            _valueInfoList.Add(new ValueInfo((int)EnumValue.OutputLogic, (int)AmpSettingOutputLogic.EnumOutputLogic.N_O, (int)AmpSettingOutputLogic.EnumOutputLogic.N_O, (int)AmpSettingOutputLogic.EnumOutputLogic.N_C, EnumItemType.Select));
             // The upper limit of the hold setting is the literal 6 rather than an enum member.
             _valueInfoList.Add(new ValueInfo((int)EnumValue.Hold, (int)AmpSettingHold.EnumHold.Off, (int)AmpSettingHold.EnumHold.Off, 6, EnumItemType.Select));
             _valueInfoList.Add(new ValueInfo((int)EnumValue.TriggerLevel, 0, -999999900, 999999900, convertPer: CONVERT_10US_MM));
             _valueInfoList.Add(new ValueInfo((int)EnumValue.TimerMode, (int)AmpSettingTimerMode.EnumTimerMode.Off, (int)AmpSettingTimerMode.EnumTimerMode.Off, (int)AmpSettingTimerMode.EnumTimerMode.OneShot, EnumItemType.Select));
             _valueInfoList.Add(new ValueInfo((int)EnumValue.TimerTime, 1, 1, 9999));
             _valueInfoList.Add(new ValueInfo((int)EnumValue.Hysteresis, 0, 0, 999999900, convertPer: CONVERT_10US_MM));
-            _valueInfoList.Add(new ValueInfo((int)EnumValue.InputSelect, (int)AmpSettingInputSelect.EnumInputSelect.External, (int)AmpSettingInputSelect.EnumInputSelect.External, (int)AmpSettingInputSelect.EnumInputSelect.Button, EnumItemType.Select));
-            _valueInfoList.Add(new ValueInfo((int)EnumValue.ExternalInput, (int)AmpSettingExternalInput.EnumExternalInput.ZeroReset, (int)AmpSettingExternalInput.EnumExternalInput.ZeroReset, (int)AmpSettingExternalInput.EnumExternalInput.FindMe, EnumItemType.Select));
+            _valueInfoList.Add(new ValueInfo((int)EnumValue.InputSelect, (int)AmpSettingInputSelect.EnumInputSelect.ExternalInput, (int)AmpSettingInputSelect.EnumInputSelect.Button, (int)AmpSettingInputSelect.EnumInputSelect.ExternalInput, EnumItemType.Select));
+            _valueInfoList.Add(new ValueInfo((int)EnumValue.ExternalInput, (int)AmpSettingExternalInput.EnumExternalInput.Timing, (int)AmpSettingExternalInput.EnumExternalInput.Timing, (int)AmpSettingExternalInput.EnumExternalInput.Bank, EnumItemType.Select));
             _valueInfoList.Add(new ValueInfo((int)EnumValue.ZeroMemory, (int)SettingOffOn.EnumOffOn.Off, (int)SettingOffOn.EnumOffOn.Off, (int)SettingOffOn.EnumOffOn.On, EnumItemType.Select));
             _valueInfoList.Add(new ValueInfo((int)EnumValue.Synchronization, (int)AmpSettingSynchronization.EnumTiming.Off, (int)AmpSettingSynchronization.EnumTiming.Off, (int)AmpSettingSynchronization.EnumTiming.External, EnumItemType.Select));
             _valueInfoList.Add(new ValueInfo((int)EnumValue.KeepFunction, (int)SettingOffOn.EnumOffOn.Off, (int)SettingOffOn.EnumOffOn.Off, (int)SettingOffOn.EnumOffOn.On, EnumItemType.Select));
@@ -2382,14 +2382,14 @@ namespace View.Settings.AdvancedSetting.AmpDetailSetting
             _valueInfoList.Add(new ValueInfo((int)EnumValue.AnalogInitialOutput_0_5, 6, 0, 6, EnumItemType.Select));
             _valueInfoList.Add(new ValueInfo((int)EnumValue.AnalogInitialOutput_4_20, 17, 0, 17, EnumItemType.Select));
             _valueInfoList.Add(new ValueInfo((int)EnumValue.DisplayReverse, (int)SettingOffOn.EnumOffOn.Off, (int)SettingOffOn.EnumOffOn.Off, (int)SettingOffOn.EnumOffOn.On, EnumItemType.Select));
-            _valueInfoList.Add(new ValueInfo((int)EnumValue.DisplayOnOff, (int)AmpSettingDispBrightness.EnumBrightness.On, (int)AmpSettingDispBrightness.EnumBrightness.On, (int)AmpSettingDispBrightness.EnumBrightness.Off, EnumItemType.Select));
+            _valueInfoList.Add(new ValueInfo((int)EnumValue.DisplayOnOff, (int)AmpSettingDispBrightness.EnumBrightness.Normal, (int)AmpSettingDispBrightness.EnumBrightness.Normal, (int)AmpSettingDispBrightness.EnumBrightness.Off, EnumItemType.Select));
             _valueInfoList.Add(new ValueInfo((int)EnumValue.Digits, 0, 0, 3, EnumItemType.Select));
             _valueInfoList.Add(new ValueInfo((int)EnumValue.HeadDisplay, (int)AmpSettingHeadDisplay.EnumHeadDisplay.On, (int)AmpSettingHeadDisplay.EnumHeadDisplay.On, (int)AmpSettingHeadDisplay.EnumHeadDisplay.Off, EnumItemType.Select));
-            _valueInfoList.Add(new ValueInfo((int)EnumValue.StartDisplay, (int)AmpSettingStartDisplay.EnumStartDisplay.Normal, (int)AmpSettingStartDisplay.EnumStartDisplay.Normal, (int)AmpSettingStartDisplay.EnumStartDisplay.NoForce, EnumItemType.Select));
+            _valueInfoList.Add(new ValueInfo((int)EnumValue.StartDisplay, (int)AmpSettingStartDisplay.EnumStartDisplay.Normal, (int)AmpSettingStartDisplay.EnumStartDisplay.Normal, (int)AmpSettingStartDisplay.EnumStartDisplay.Zoom, EnumItemType.Select));
             _valueInfoList.Add(new ValueInfo((int)EnumValue.KeyLock, (int)SettingOffOn.EnumOffOn.Off, (int)SettingOffOn.EnumOffOn.Off, (int)SettingOffOn.EnumOffOn.On, EnumItemType.Select));
             _valueInfoList.Add(new ValueInfo((int)EnumValue.CurrentBank, 0, 0, 3, EnumItemType.Select));
             // The language item defaults to NoForce, the value that CanSendSetting rejects.
-            _valueInfoList.Add(new ValueInfo((int)EnumValue.Language, (int)AmpSettingLanguage.EnumLanguage.NoForce, (int)AmpSettingLanguage.EnumLanguage.NoForce, (int)AmpSettingLanguage.EnumLanguage.Chinese, EnumItemType.Select));
+            _valueInfoList.Add(new ValueInfo((int)EnumValue.Language, (int)AmpSettingLanguage.EnumLanguage.None, (int)AmpSettingLanguage.EnumLanguage.None, (int)AmpSettingLanguage.EnumLanguage.Korea, EnumItemType.Select));
             _valueInfoList.Add(new ValueInfo((int)EnumValue.SettingIntersection, 0, 0, 999999900, convertPer: CONVERT_10US_MM));
             // 固定表示項目
             _valueInfoList.Add(new ValueInfo((int)EnumValue.HeadVersion, 0, 0, 0, EnumItemType.Other, inhibitInput: true, showOnly: true));
@@ -2761,10 +2761,10 @@ namespace View.Settings.AdvancedSetting.AmpDetailSetting
             // disables both Timing commands.
             switch (SelectHold)
             {
-                case AmpSettingHold.EnumHold.SampleHold:
-                case AmpSettingHold.EnumHold.PeakHold:
-                case AmpSettingHold.EnumHold.BottomHold:
-                case AmpSettingHold.EnumHold.PeakBottomHold:
+                case AmpSettingHold.EnumHold.Sample:
+                case AmpSettingHold.EnumHold.Peak:
+                case AmpSettingHold.EnumHold.Bottom:
+                case AmpSettingHold.EnumHold.PeaktoPeak:
                     ret = SelectInput == AmpSettingInputSelect.EnumInputSelect.Button;
                     break;
             }
@@ -2796,7 +2796,7 @@ namespace View.Settings.AdvancedSetting.AmpDetailSetting
             {
                 Channel = this.AmpID,
                 CommandType = EnumSettingCommand.ThreshTeaching,
-                ParamD = _valueInfoList[(int)EnumValue.SettingIntersection].ConvertedValue,
+                ParamD = Value[(int)EnumValue.SettingIntersection],
             };
             OnSettingCommandExecuted(e);
         }

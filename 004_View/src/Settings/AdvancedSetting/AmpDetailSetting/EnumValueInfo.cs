@@ -2,104 +2,104 @@ namespace View.Settings.AdvancedSetting.AmpDetailSetting
 {
 	/// <summary>
 	/// Each BANK group runs BANK0 to BANK3 in consecutive values. Adding a bank number to the BANK0
-	/// member gives that bank's member; for example, BANK0_HighTH + 2 is BANK2_HighTH. Inserting an
+	/// member gives that bank's member; for example, HighTH0 + 2 is HighTH2. Inserting an
 	/// item inside a group breaks this.
 	/// </summary>
-	public enum EnumValueInfo
+	public enum EnumValue
 	{
 		SamplingRate,
 
-		BANK0_HighTH,
+		HighTH0,
 
-		BANK1_HighTH,
+		HighTH1,
 
-		BANK2_HighTH,
+		HighTH2,
 
-		BANK3_HighTH,
+		HighTH3,
 
-		BANK0_LowTH,
+		LowTH0,
 
-		BANK1_LowTH,
+		LowTH1,
 
-		BANK2_LowTH,
+		LowTH2,
 
-		BANK3_LowTH,
+		LowTH3,
 
-		AdjustmentOperation,
+		Calculation,
 
-		Tickness,
+		Thickness,
 
-		AnalogOutput,
+		Analog,
 
-		Average,
+		AverageRate,
 
-		BANK0_ZeroResetDisplay,
+		ZeroDisplay0,
 
-		BANK1_ZeroResetDisplay,
+		ZeroDisplay1,
 
-		BANK2_ZeroResetDisplay,
+		ZeroDisplay2,
 
-		BANK3_ZeroResetDisplay,
+		ZeroDisplay3,
 
-		BANK0_AnalogOutputScaling,
+		Scaling0,
 
-		BANK1_AnalogOutputScaling,
+		Scaling1,
 
-		BANK2_AnalogOutputScaling,
+		Scaling2,
 
-		BANK3_AnalogOutputScaling,
+		Scaling3,
 
-		BANK0_AnalogOutputHighTH,
+		ScalingHigh0,
 
-		BANK1_AnalogOutputHighTH,
+		ScalingHigh1,
 
-		BANK2_AnalogOutputHighTH,
+		ScalingHigh2,
 
-		BANK3_AnalogOutputHighTH,
+		ScalingHigh3,
 
-		BANK0_AnalogOutputLowTH,
+		ScalingLow0,
 
-		BANK1_AnalogOutputLowTH,
+		ScalingLow1,
 
-		BANK2_AnalogOutputLowTH,
+		ScalingLow2,
 
-		BANK3_AnalogOutputLowTH,
+		ScalingLow3,
 
-		MeasurementScaling,
+		ScalingMeasurement,
 
-		DisplayBeforeScaling1,
+		ScalingDisplayBefore1,
 
-		DisplayAfterScaling1,
+		ScalingDisplayAfter1,
 
-		DisplayBeforeScaling2,
+		ScalingDisplayBefore2,
 
-		DisplayAfterScaling2,
+		ScalingDisplayAfter2,
 
-		DetectionSurface,
+		Detection,
 
-		MeasuredValueDirection,
+		MeasDirection,
 
-		Differential,
+		Difference,
 
-		DifferentialCycle,
+		DifferenceCalculation,
 
 		OutputLogic,
 
 		Hold,
 
-		SelfTriggerLevel,
+		TriggerLevel,
 
 		TimerMode,
 
 		TimerTime,
 
-		HysteresisWidth,
+		Hysteresis,
 
-		InputSwichType,
+		InputSelect,
 
-		OuterInput,
+		ExternalInput,
 
-		ZeroResetMemory,
+		ZeroMemory,
 
 		Synchronization,
 
@@ -107,27 +107,27 @@ namespace View.Settings.AdvancedSetting.AmpDetailSetting
 
 		KeepCount,
 
-		ClampLevel1Vto5V,
+		AnalogInitialOutput_1_5,
 
-		ClampLevel5V,
+		AnalogInitialOutput_5_5,
 
-		ClampLevel0Vto5V,
+		AnalogInitialOutput_0_5,
 
-		ClampLevel4mAto20mA,
+		AnalogInitialOutput_4_20,
 
-		Reverse,
+		DisplayReverse,
 
-		Brightness,
+		DisplayOnOff,
 
 		Digits,
 
-		HeadDisplayMode,
+		HeadDisplay,
 
 		StartDisplay,
 
 		KeyLock,
 
-		SelectedBank,
+		CurrentBank,
 
 		Language,
 
@@ -145,6 +145,6 @@ namespace View.Settings.AdvancedSetting.AmpDetailSetting
 		/// Keep this member last. Its value, 67, equals the number of items above it, so new items
 		/// go above it.
 		/// </summary>
-		EnumValueInfo_LAST_ITEM
+		EnumValueMax
 	}
 }

@@ -10,11 +10,10 @@ using View.Common.BaseClass;
 using View.Common.DataStruct;
 using View.Common.Dialogs.CursorInput;
 using View.Common.Enums;
-using View.Common.Enums.AverageRate;
-using View.Common.Enums.ErrorType;
-using View.Common.Enums.GraphUnit;
+using static View.Common.Enums.AverageRate;
+using static View.Common.Enums.ErrorType;
 using static View.Common.Enums.JudgmentResult;
-using View.Common.Enums.SamplingRate;
+using static View.Common.Enums.SamplingRate;
 using View.Common.Lib;
 using View.Main.Lib;
 using View.Properties;
@@ -23,6 +22,7 @@ using ScottPlot;
 using ScottPlot.Plottable;
 using SJ144_NewSmartPC.Model.AMP;
 using SJ144_NewSmartPC.Model.ChartSettings;
+using ChartData = View.Settings.SimpleSetting.SimpleSettingMain.ChartData;
 
 namespace View.Settings.SimpleSetting.TrendGraph
 {
@@ -534,6 +534,58 @@ namespace View.Settings.SimpleSetting.TrendGraph
         #endregion
 
 
+        /// <summary>
+        /// Creates the scale, the judgement rows and the four lines (so their positions can be set
+        /// before the plots exist), fills the sampling and averaging lists and subscribes the
+        /// language and connection events that Dispose unsubscribes.
+        /// </summary>
+        public TrendGraphViewModel()
+        {
+            _chartLimits = new ChartLimits();
+            _chartJudgmentList = new List<ChartJudgment>();
+            _cursor1Line = new HLine();
+            _cursor2Line = new HLine();
+            _thresholdHighLine = new HLine();
+            _thresholdLowLine = new HLine();
+            _warningIconVisiblityArray = Enumerable.Repeat(Visibility.Hidden, SETTING_TARGET_NUM).ToArray();
+
+            SamplingRateList = new SortedDictionary<EnumSamplingRate, string>();
+            foreach (EnumSamplingRate item in Enum.GetValues(typeof(EnumSamplingRate)))
+            {
+                SamplingRateList.Add(item, SamplingRate.GetName(item));
+            }
+            AverageRateList = new SortedDictionary<EnumAverageRate, string>();
+            foreach (EnumAverageRate item in Enum.GetValues(typeof(EnumAverageRate)))
+            {
+                AverageRateList.Add(item, AverageRate.GetName(item));
+            }
+
+            ResourceService.Current.PropertyChanged += ResourceService_PropertyChanged;
+            if (App.Connector != null)
+            {
+                App.Connector.ConnectedChanged += ConnectdChangedEventReached;
+            }
+        }
+
+        /// <summary>
+        /// Shows the warning icon of each setting whose screen value differs from the amp's: the
+        /// threshold of the active bank (shown value x 100000), sampling and averaging.
+        /// </summary>
+        private void checkSettingValue()
+        {
+            if (AmpInfo == null)
+            {
+                return;
+            }
+            int bankNo = AmpInfo.ShortcutSettingObj.BankNo;
+            Visibility[] visibility = new Visibility[SETTING_TARGET_NUM];
+            visibility[(int)SettingTarget.TH_High] = isVisibilityHidden(Math.Round(ThresholdHigh * 100000) == AmpInfo.BankSettingObj[bankNo].HighTH);
+            visibility[(int)SettingTarget.TH_Low] = isVisibilityHidden(Math.Round(ThresholdLow * 100000) == AmpInfo.BankSettingObj[bankNo].LowTH);
+            visibility[(int)SettingTarget.Sampling] = isVisibilityHidden((int)SelectSamplingRate == AmpInfo.BasicSettingObj.MeasurementInterval);
+            visibility[(int)SettingTarget.Average] = isVisibilityHidden((int)SelectAverageRate == AmpInfo.MeasurementSettingObj.AverageTimes);
+            WarningIconVisibility = visibility;
+        }
+
         /// <summary>初期設定</summary>
         /// <param name="trendSettings">トレンドグラフ設定値</param>
         public void InitViewInfo(TrendSettings trendSettings)
@@ -639,8 +691,8 @@ namespace View.Settings.SimpleSetting.TrendGraph
                 drawCursorLine();
                 drawThresholdLine();
 
-                ChartScale chartScaleX = _chartLimits.GetChartScaleX();
-                ChartScale chartScaleY = _chartLimits.GetChartScaleY();
+                ChartScale chartScaleX = _chartLimits.GetChartScaleXmeas();
+                ChartScale chartScaleY = _chartLimits.GetChartScaleYmeas();
 
                 _plotTrend.Plot.SetAxisLimitsX(chartScaleX.Min, chartScaleX.Max);
                 _plotTrend.Plot.XAxis.ManualTickSpacing(chartScaleX.TickSpacing);
@@ -1053,7 +1105,7 @@ namespace View.Settings.SimpleSetting.TrendGraph
                     int[] judgeData = ChartUtil.ExtractDataAtIntervals(addChartData.JudgmentAryList[chNo], interval);
                     _trendGraphData.AddData(trendData, judgeData);
 
-                    ChartScale chartScaleX = _chartLimits.GetChartScaleX();
+                    ChartScale chartScaleX = _chartLimits.GetChartScaleXmeas();
                     // While live, the data is drawn against the current X scale with no origin
                     // shift. Reaching the visible range is handled by refreshPlotTrend resetting
                     // the X limits.
@@ -1087,7 +1139,7 @@ namespace View.Settings.SimpleSetting.TrendGraph
                 // lands on the visible maximum. Example: latest 12000 with a visible max of 10000
                 // and a target max of 20000 gives a shift of 2000.
                 double originMargin = 0;
-                ChartScale chartXmax = _chartLimits.GetChartScaleX();
+                ChartScale chartXmax = _chartLimits.GetChartScaleXmeas();
                 // This reads the last element without a length check. An empty point array would
                 // throw here, before drawGraphTrend gets to check for it.
                 double latestPoints = pointValues[pointValues.Length - 1];
@@ -1394,7 +1446,7 @@ namespace View.Settings.SimpleSetting.TrendGraph
         {
             try
             {
-                ChartScale chartScaleX = _chartLimits.GetChartScaleX();
+                ChartScale chartScaleX = _chartLimits.GetChartScaleXmeas();
                 _plotTrend.Plot.RenderLock();
                 _plotTrend.Plot.SetAxisLimitsX(chartScaleX.Min, chartScaleX.Max);
                 _axisLimitTrend = _plotTrend.Plot.GetAxisLimits(0, 0);
@@ -1436,7 +1488,7 @@ namespace View.Settings.SimpleSetting.TrendGraph
                 AxisLimits limit = _plotJudge.Plot.GetAxisLimits(0, 0);
                 _plotJudge.Plot.SetAxisLimitsY(limit.YMin, limit.YMax);
 
-                ChartScale chartScaleX = _chartLimits.GetChartScaleX();
+                ChartScale chartScaleX = _chartLimits.GetChartScaleXmeas();
                 if (chartScaleX != null)
                 {
                     _plotJudge.Plot.SetAxisLimitsX(chartScaleX.Min, chartScaleX.Max);
@@ -1781,7 +1833,7 @@ namespace View.Settings.SimpleSetting.TrendGraph
         {
             try
             {
-                ChartScale chartScaleX = _chartLimits.GetChartScaleX();
+                ChartScale chartScaleX = _chartLimits.GetChartScaleXmeas();
                 double min;
                 double max;
                 // While drawing, X is pinned to the scale's window starting at its minimum. When
@@ -1845,7 +1897,7 @@ namespace View.Settings.SimpleSetting.TrendGraph
         {
             try
             {
-                ChartScale chartScaleY = _chartLimits.GetChartScaleY();
+                ChartScale chartScaleY = _chartLimits.GetChartScaleYmeas();
                 // The manual Y range keeps the span of the current scale and recentres it on
                 // GraphCenterY. Example: a scale of -1 to 1 with centre 0.5 shows -0.5 to 1.5.
                 double diff = (chartScaleY.Max - chartScaleY.Min) / 2;
