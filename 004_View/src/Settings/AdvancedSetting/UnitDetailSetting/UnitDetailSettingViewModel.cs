@@ -6,7 +6,7 @@ using System.Linq;
 using SJ144_NewSmartPC.Model.NWU;
 
 using View.Common.BaseClass;
-using View.Common.Controls.InputIPAddress;
+using IPAddressSetup.InputIPAddress;
 using View.Common.DataStruct;
 using View.Common.Enums;
 using View.Common.Lib;

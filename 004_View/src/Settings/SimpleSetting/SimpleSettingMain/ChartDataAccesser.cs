@@ -4,8 +4,6 @@ namespace View.Settings.SimpleSetting.SimpleSettingMain
     using System.Collections.Generic;
     using System.Linq;
     using SJ144_NewSmartPC.Model.DataBuffer;
-    using SJ144_NewSmartPC.Model.DataBuffer.BufferQueue;
-    using SJ144_NewSmartPC.Model.Lib;
     using View.Common.Enums;
     using View.Common.Lib;
     using View.Charts.BaseGraph;

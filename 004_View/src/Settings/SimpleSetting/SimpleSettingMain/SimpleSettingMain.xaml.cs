@@ -1,7 +1,4 @@
-using View.Common.Event;
 using View.Common.Lib;
-using View.Settings.SimpleSetting.Base;
-using View.Settings.SimpleSetting.SimpleSettingHistory;
 using System.Windows.Markup;
 
 namespace View.Settings.SimpleSetting.SimpleSettingMain

@@ -11,7 +11,6 @@ using View.Charts.GraphLogging;
 using View.Charts.LogOutputSetting;
 using View.Common.DataStruct;
 using View.Common.Enums;
-using View.Common.GlobalObject;
 using View.Common.Lib;
 using View.Common.BaseClass;
 using View.Main.Lib;
