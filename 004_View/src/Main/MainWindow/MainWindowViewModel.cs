@@ -7,6 +7,7 @@ using View.Common.DataStruct;
 using View.Common.Enums;
 using View.Common.Lib;
 using View.Main.CommonItem;
+using View.Settings.SettingMain;
 
 namespace View.Main.MainWindow
 {
@@ -23,6 +24,8 @@ namespace View.Main.MainWindow
         private bool _isChanging;
         private readonly GraphMainViewModel _graphMainVM;
         private readonly GraphMain _graphMain;
+        private readonly SettingMainViewModel _settingMainVM;
+        private readonly SettingMain _settingMain;
         private DelegateCommand<string> _changeModeCommand;
 
         public MainWindowViewModel(EnumDisplayMode displayMode)
@@ -32,6 +35,10 @@ namespace View.Main.MainWindow
             _graphMainVM = new GraphMainViewModel();
             _graphMainVM.GraphDrawStatusChanged += GraphDrawStatusChangeReached;
             _graphMain = new GraphMain { DataContext = _graphMainVM };
+
+            _settingMainVM = new SettingMainViewModel();
+            _settingMainVM.GraphDrawStatusChanged += GraphDrawStatusChangeReached;
+            _settingMain = new SettingMain { DataContext = _settingMainVM };
         }
 
         /// <summary>計測モード</summary>
@@ -112,8 +119,8 @@ namespace View.Main.MainWindow
                         _graphMainVM.Load();
                         break;
                     case EnumModeDisplay.Setting:
-                        // The Setting screen (Settings/**) is hosted here.
-                        CurrentPage = null;
+                        CurrentPage = _settingMain;
+                        _settingMainVM.Load();
                         break;
                     default:
                         CurrentPage = null;
@@ -150,6 +157,15 @@ namespace View.Main.MainWindow
                     }
                     _graphMainVM.UpdateSetting();
                     break;
+                case EnumModeDisplay.Setting:
+                    _settingMainVM.Unload();
+                    await Task.Delay(600);
+                    while (!_settingMainVM.IsUnloadFinish())
+                    {
+                        await Task.Delay(100);
+                    }
+                    _settingMainVM.UpdateSetting();
+                    break;
                 default:
                     break;
             }
@@ -164,6 +180,8 @@ namespace View.Main.MainWindow
         {
             _graphMainVM.GraphDrawStatusChanged -= GraphDrawStatusChangeReached;
             _graphMainVM.Dispose();
+            _settingMainVM.GraphDrawStatusChanged -= GraphDrawStatusChangeReached;
+            _settingMainVM.Dispose();
         }
     }
 }
