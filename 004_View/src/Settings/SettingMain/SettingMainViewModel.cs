@@ -311,7 +311,7 @@ namespace View.Settings.SettingMain
         /// <summary>アンプの制御状態（LD, ゼロリセット等）を読み、コマンドの可否に反映する</summary>
         private void refreshAmpStatus()
         {
-            if (!isOnline())
+            if (!isOnline() || !App.Connector.IsConnected)
             {
                 return;
             }
@@ -322,9 +322,10 @@ namespace View.Settings.SettingMain
             }
         }
 
+        /// <summary>Online mode: the unit is (re)connected before each use.</summary>
         private bool isOnline()
         {
-            return MiscLibrary.IsDisplayModeOnline() && App.Connector != null && App.Connector.IsConnected;
+            return MiscLibrary.IsDisplayModeOnline();
         }
 
         private bool canExecAmp()
@@ -450,7 +451,7 @@ namespace View.Settings.SettingMain
             string funcName = MethodBase.GetCurrentMethod().Name;
             try
             {
-                if (!connect(funcName))
+                if (!isOnline() || !connect(funcName))
                 {
                     return;
                 }

@@ -179,10 +179,11 @@ namespace View.Settings.SimpleSetting.TrendGraph
             {
                 _isGuideSetting = value;
                 NotifyPropertyChanged("IsGuideSetting");
-                // The lines must exist before this setter runs, or it throws. InitViewInfo calls
-                // it before InitPlot has created them.
+                // The constructor creates the lines, so this runs before InitPlot too; once the
+                // plot exists drawCursorLine puts the lines on it or takes them off.
                 _cursor1Line.IsVisible = value;
                 _cursor2Line.IsVisible = value;
+                drawCursorLine();
                 if (_plotTrend != null)
                 {
                     _plotTrend.Refresh();
@@ -611,8 +612,7 @@ namespace View.Settings.SimpleSetting.TrendGraph
             GraphCenterY = _trendSettings.YCenter;
             SetAmpInfo(ChannelNumber);
 
-            // _chartLimits must already exist here. This class only ever initializes the field to
-            // null.
+            // _chartLimits must already exist here; the constructor creates it.
             _chartLimits.SetScaleIndex(_trendSettings.XScale, _trendSettings.YScale);
 
             _graphPointMax = _chartLimits.GetMaxPoint();
@@ -918,9 +918,8 @@ namespace View.Settings.SimpleSetting.TrendGraph
             }
             try
             {
-                // Threshold lines are created only in online display mode. Otherwise
-                // _thresholdHighLine and _thresholdLowLine stay unset, and later code that reads
-                // their Y or DragEnabled will hit null.
+                // Threshold lines are put on the plot only in online display mode. Otherwise
+                // the constructor's _thresholdHighLine and _thresholdLowLine stay off the plot.
                 if (MiscLibrary.IsDisplayModeOnline())
                 {
                     _plotTrend.Plot.RenderLock();
@@ -1532,8 +1531,7 @@ namespace View.Settings.SimpleSetting.TrendGraph
                 SelectAverageRate = (EnumAverageRate)_trendSettings.AverageNumber;
 
                 // The line positions are updated directly because the property setters do not move
-                // the plotted lines. This throws when the lines were never created, and the catch
-                // below logs it.
+                // the plotted lines.
                 _thresholdHighLine.Y = ThresholdHigh;
                 _thresholdLowLine.Y = ThresholdLow;
                 _cursor1Line.Y = CursorPosition1;
