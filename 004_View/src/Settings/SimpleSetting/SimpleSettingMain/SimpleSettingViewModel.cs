@@ -229,7 +229,6 @@ namespace View.Settings.SimpleSetting.SimpleSettingMain
             if (App.Connector != null)
             {
                 App.Connector.ConnectedChanged += this.ConnectdChangedEventReached;
-                this.IsOnline = App.Connector.OnlineMode && App.Connector.IsConnected;
             }
 
             LogController controller = LogController.GetInstance();

@@ -565,7 +565,6 @@ namespace View.Settings.SimpleSetting.TrendGraph
             if (App.Connector != null)
             {
                 App.Connector.ConnectedChanged += ConnectdChangedEventReached;
-                IsOnline = App.Connector.OnlineMode && App.Connector.IsConnected;
             }
         }
 
