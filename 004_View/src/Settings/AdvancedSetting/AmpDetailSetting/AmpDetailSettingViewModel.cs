@@ -1748,7 +1748,7 @@ namespace View.Settings.AdvancedSetting.AmpDetailSetting
 
             if (result)
             {
-                // NoForce is the initial Language value, so a setting read from the device without
+                // None is the initial Language value, so a setting read from the device without
                 // an explicit language blocks sending until one is chosen.
                 if (SelectLanguage == AmpSettingLanguage.EnumLanguage.None)
                 {
@@ -2388,7 +2388,7 @@ namespace View.Settings.AdvancedSetting.AmpDetailSetting
             _valueInfoList.Add(new ValueInfo((int)EnumValue.StartDisplay, (int)AmpSettingStartDisplay.EnumStartDisplay.Normal, (int)AmpSettingStartDisplay.EnumStartDisplay.Normal, (int)AmpSettingStartDisplay.EnumStartDisplay.Zoom, EnumItemType.Select));
             _valueInfoList.Add(new ValueInfo((int)EnumValue.KeyLock, (int)SettingOffOn.EnumOffOn.Off, (int)SettingOffOn.EnumOffOn.Off, (int)SettingOffOn.EnumOffOn.On, EnumItemType.Select));
             _valueInfoList.Add(new ValueInfo((int)EnumValue.CurrentBank, 0, 0, 3, EnumItemType.Select));
-            // The language item defaults to NoForce, the value that CanSendSetting rejects.
+            // The language item defaults to None, the value that CanSendSetting rejects.
             _valueInfoList.Add(new ValueInfo((int)EnumValue.Language, (int)AmpSettingLanguage.EnumLanguage.None, (int)AmpSettingLanguage.EnumLanguage.None, (int)AmpSettingLanguage.EnumLanguage.Korea, EnumItemType.Select));
             _valueInfoList.Add(new ValueInfo((int)EnumValue.SettingIntersection, 0, 0, 999999900, convertPer: CONVERT_10US_MM));
             // 固定表示項目
