@@ -1775,9 +1775,8 @@ namespace View.Charts.BaseGraph
                     return;
                 }
 
-                //判定基準ファイルのファイルパス
-                //テンキー選択のchがプラスなら、保存したファイルのファイルパスにchを付加する
-                _masterFilePath = $"{fullPath}_{TabNumber}.csv";
+                //判定基準ファイルのファイルパス (ExportMasterData writes fullPath + ".csv")
+                _masterFilePath = $"{fullPath}.csv";
 
                 //上記を作成したら保存してある名前だけ(CHは除き、拡張子はつける)を書き込む
                 _analysisChartSettingInfo.MasterFileName = _masterFilePath;

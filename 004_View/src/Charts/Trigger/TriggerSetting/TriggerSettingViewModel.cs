@@ -157,10 +157,7 @@ namespace View.Charts.Trigger.TriggerSetting
             set
             {
                 _targetChannel = value;
-                // The notified name is the field name, not "MonitorChannelNo", so bindings to
-                // MonitorChannelNo are not told about programmatic changes such as the one in
-                // SetTargetData.
-                NotifyPropertyChanged("_targetChannel");
+                NotifyPropertyChanged("MonitorChannelNo");
             }
         }
 
