@@ -1,3 +1,4 @@
+using System.Windows;
 using System.Windows.Controls;
 
 namespace View.Charts.Differnce.MasterDiffGraphMain
@@ -13,6 +14,17 @@ namespace View.Charts.Differnce.MasterDiffGraphMain
         public MasterDiffGraphMain()
         {
             InitializeComponent();
+        }
+
+        /// <summary>
+        /// Shows the selected tab's view; the others stay in the visual tree, hidden.
+        /// </summary>
+        private void TabControl_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            for (int i = 0; i < TabViews.Children.Count; i++)
+            {
+                TabViews.Children[i].Visibility = (i == ((TabControl)sender).SelectedIndex) ? Visibility.Visible : Visibility.Hidden;
+            }
         }
     }
 }

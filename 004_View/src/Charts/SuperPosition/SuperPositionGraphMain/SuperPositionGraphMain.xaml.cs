@@ -12,5 +12,16 @@ namespace View.Charts.SuperPosition.SuperPositionGraphMain
         {
             InitializeComponent();
         }
+
+        /// <summary>
+        /// Shows the selected tab's view; the others stay in the visual tree, hidden.
+        /// </summary>
+        private void TabControl_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            for (int i = 0; i < TabViews.Children.Count; i++)
+            {
+                TabViews.Children[i].Visibility = (i == ((TabControl)sender).SelectedIndex) ? Visibility.Visible : Visibility.Hidden;
+            }
+        }
     }
 }
