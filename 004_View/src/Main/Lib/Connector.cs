@@ -54,7 +54,8 @@ namespace View.Main.Lib
 
         /// <summary>
         /// フローデータ取得のための接続: connects, reads the unit's settings (the flow data is read
-        /// with the unit's amp count) and resets the unit's flow data position.
+        /// with the unit's amp count), resets the unit's flow data position and the model's trigger and
+        /// statistics state, so each drawing starts clean.
         /// </summary>
         public ErrorType.ErrorTypeEnum ConnectForFlowData()
         {
@@ -69,6 +70,7 @@ namespace View.Main.Lib
                 return ErrorType.ErrorTypeEnum.E0016;
             }
 
+            App.MTool.InitializeFeatureValue();
             return ErrorType.ErrorTypeEnum.None;
         }
 
