@@ -75,6 +75,7 @@ public class GraphMainViewModel : ViewModelBase, IDisposable
 
                     App.logger.Info("Select {0}", _currentGraph.ToString());
                     RaisePropertyChanged("CurrentGraph");
+                    RaisePropertyChanged("DetailMessage");
                 }
             }
         }
