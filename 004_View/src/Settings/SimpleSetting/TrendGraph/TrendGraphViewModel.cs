@@ -1737,6 +1737,8 @@ namespace View.Settings.SimpleSetting.TrendGraph
                 }
                 else
                 {
+                    // The amp now holds the values sent, so the marks follow it.
+                    checkSettingValue();
                     isDisConnect = true;
                 }
             }
