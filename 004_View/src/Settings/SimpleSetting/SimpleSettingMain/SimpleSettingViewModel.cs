@@ -905,7 +905,7 @@ namespace View.Settings.SimpleSetting.SimpleSettingMain
 
         /// <summary>
         /// Toggles drawing. On stop: clear IsDrawing, close the log, wait up to about 1 s for
-        /// the drawing task to end, then one more 290 ms so the last tick ends before the graph is
+        /// IsDrawing to stay false, then one more 290 ms so the last tick ends before the graph is
         /// stopped. On start: dialog, interval, save, log, connect, then timer, in that order.
         /// </summary>
         private void drawGraphAction()
@@ -920,7 +920,7 @@ namespace View.Settings.SimpleSetting.SimpleSettingMain
                     this.stopLogOutput();
 
                     int counter = 0;
-                    while (!this.IsStopDrawing())
+                    while (this.IsDrawing)
                     {
                         this.sleep(10);
                         counter++;
