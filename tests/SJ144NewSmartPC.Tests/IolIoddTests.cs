@@ -58,5 +58,16 @@ namespace SJ144NewSmartPC.Tests
             // a text the Japanese collection has, and one it lacks (primary language)
             Assert.Equal(new[] { "設定値", "Gain" }, ja.ParameterInfoList.Skip(2).Take(2).Select(p => p.Name));
         }
+
+        [Theory]
+        [InlineData(-2, "Hex")]
+        [InlineData(-300, "Hex")]
+        [InlineData(-2, "Bin")]
+        [InlineData(-300, "Bin")]
+        public void DisplayText_NegativeIntegerReadsBackSigned(int raw, string format)
+        {
+            string text = DataFormatConverter.ToDisplayString(raw, "IntegerT", 1, 0, format);
+            Assert.Equal(raw, DataFormatConverter.FromDisplayString(text, "IntegerT", 1, 0, format));
+        }
     }
 }

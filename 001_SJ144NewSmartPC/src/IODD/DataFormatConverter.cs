@@ -308,12 +308,17 @@ namespace IODD
                             string hexString = displayString;
                             // The trailing 'h' is optional. The unchecked cast keeps only the low
                             // 32 bits of the parsed value.
-                            return (int)Convert.ToInt64(hexString.TrimEnd('h'), 16);
+                            string hexDigits = hexString.TrimEnd('h');
+                            if (hexDigits.Length == 2) return (int)Convert.ToSByte(hexDigits, 16);
+                            if (hexDigits.Length == 4) return (int)Convert.ToInt16(hexDigits, 16);
+                            return (int)Convert.ToInt64(hexDigits, 16);
                         }
                         else if (displayFormat == "Bin")
                         {
                             // 处理二进制字符串格式，例如 "0000 0000 1111 0100b"
                             string binString = displayString.Replace(" ", "").TrimEnd('b');
+                            if (binString.Length == 8) return (int)Convert.ToSByte(binString, 2);
+                            if (binString.Length == 16) return (int)Convert.ToInt16(binString, 2);
                             return (int)Convert.ToInt64(binString, 2);
                         }
                         throw new InvalidOperationException("Unsupported display format.");
