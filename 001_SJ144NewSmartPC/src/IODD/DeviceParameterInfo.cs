@@ -179,9 +179,9 @@ public class DeviceParameterInfo
                     }
                     else
                     {
-                        // Non-string, non-bool input goes through Convert.ToBoolean; for example,
-                        // the number 0 gives false.
-                        _defalutValue = Convert.ToBoolean(value);
+                        // Non-string, non-bool input other than a JSON element goes through
+                        // Convert.ToBoolean; for example, the number 0 gives false.
+                        _defalutValue = value is JsonElement element ? element.GetBoolean() : Convert.ToBoolean(value);
                     }
                 }
                 else if (Datatype == "UIntegerT")
@@ -320,9 +320,9 @@ public class DeviceParameterInfo
                         _defalutValue = value?.ToString() ?? string.Empty;
                     }
                 }
-                else
+                else if (value != null)
                 {
-                    // An empty or unknown Datatype throws for every value.
+                    // An empty or unknown Datatype throws for every non-null value.
                     throw new InvalidOperationException("Invalid value type for the current Type.");
                 }
             }
@@ -513,6 +513,8 @@ public class DeviceParameterInfo
     public static DeviceParameterInfo DeepCopy(DeviceParameterInfo parameterInfo)
     {
         string json = JsonSerializer.Serialize(parameterInfo);
-        return JsonSerializer.Deserialize<DeviceParameterInfo>(json)!;
+        var copy = JsonSerializer.Deserialize<DeviceParameterInfo>(json)!;
+        copy._defalutValue = parameterInfo._defalutValue;
+        return copy;
     }
 }
