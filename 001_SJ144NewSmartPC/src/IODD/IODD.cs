@@ -3437,10 +3437,9 @@ namespace IODD
         /// <param name="pInfo">グレディエントをセットしたいVariableの詳細</param>
         private void SetGradientToProcessDataInfo(Menu menu, ProcessDataInfo pInfo)
         {
-            // pdInList and pdOutList are null when the ProcessData lacks that direction. The
-            // resulting NullReferenceException is caught by GetGradientFromObservationMenu, which
-            // then stops.
-            foreach (var procData in pInfo.pdInList)
+            // pdInList and pdOutList are null when the ProcessData lacks that direction. A null
+            // list is skipped.
+            foreach (var procData in pInfo.pdInList ?? new List<ProcessData>())
             {
                 foreach (var variable in menu.Variable)
                 {
@@ -3467,7 +3466,7 @@ namespace IODD
                 }
             }
 
-            foreach (var procData in pInfo.pdOutList)
+            foreach (var procData in pInfo.pdOutList ?? new List<ProcessData>())
             {
                 foreach (var variable in menu.Variable)
                 {
