@@ -165,7 +165,7 @@ namespace IOL
             }
             else
             {
-                _deviceStatus[port] = EnumIOLEventStatus.NoError;
+                return;
             }
         }
 
