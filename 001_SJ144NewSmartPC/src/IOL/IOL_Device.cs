@@ -355,11 +355,12 @@ namespace IOL
 
                         for (int bl = 0; bl < bitLength; bl++)
                         {
-                            // Bits are written most significant first, from bitOffset onward, and
-                            // bit 0 of the stream is the top bit of byte 0. For example, a 4-bit
-                            // value 0b1010 at offset 4 sets bits 3 and 1 of byte 0.
-                            int byteIndex = (bitOffset + bl) / 8;
-                            int bitIndex = 7 - ((bitOffset + bl) % 8);
+                            // Bits are written most significant first and placed as booleans are:
+                            // indexed from the end of the buffer and counted from the low bit. For
+                            // example, a 4-bit value 0b1010 at offset 4 in a 1-byte buffer sets
+                            // bits 7 and 5 of byte 0.
+                            int byteIndex = maxByteOffset - (bitOffset + bitLength - 1 - bl) / 8 - 1;
+                            int bitIndex = (bitOffset + bitLength - 1 - bl) % 8;
 
                             if (((uintValue >> (bitLength - 1 - bl)) & 1) == 1)
                             {
@@ -854,6 +855,7 @@ namespace IOL
                             // stored as the narrowest type that covers the width.
                             if ((integerData >> (item.BitLength - 1)) != 0)
                             {
+                                integerData |= ~(int)mask;
                                 if (item.BitLength <= 8) updatedList.ElementAt(index).Data = unchecked((sbyte)integerData);
                                 else if (item.BitLength <= 16) updatedList.ElementAt(index).Data = unchecked((short)integerData);
                                 else if (item.BitLength <= 32) updatedList.ElementAt(index).Data = unchecked((int)integerData);
