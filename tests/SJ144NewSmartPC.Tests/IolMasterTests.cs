@@ -1,3 +1,4 @@
+using System.Globalization;
 using IOL;
 
 namespace SJ144NewSmartPC.Tests
@@ -89,6 +90,36 @@ namespace SJ144NewSmartPC.Tests
             master.Devices[0].parameterInfoList.Single(p => p.ParameterInfo.Index == 65).ProjectValue = 3.0f;
             Assert.Equal(0, master.ExportProjectDeviceParameters(file, 0));
             Assert.Equal(-4, master.ImportProjectDeviceParameters(file, 0));
+        }
+
+        [Fact]
+        public void DeviceParameters_UnreadableTextKeepsValue_SavedFloatReadsInAnyCulture()
+        {
+            var master = MasterWithDevice();
+            var setpoint = master.Devices[0].parameterInfoList.Single(p => p.ParameterInfo.Index == 64);
+            setpoint.ProjectValue = 500u;
+            setpoint.ConvertedProjectValue = "abc";
+            Assert.Equal(500u, Convert.ToUInt32(setpoint.ProjectValue));
+
+            // saved where the decimal separator is a comma, opened where it is a point
+            var culture = CultureInfo.CurrentCulture;
+            string file = Path.Combine(dir, "project.xml");
+            try
+            {
+                CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+                master.Devices[0].parameterInfoList.Single(p => p.ParameterInfo.Index == 65).ProjectValue = 1.5f;
+                Assert.True(master.SaveProjectSettingsToFile(file));
+                CultureInfo.CurrentCulture = new CultureInfo("en-US");
+                var loaded = new IOL_Master();
+                loaded.UpdateIODDInfo(IolIoddTests.IoddFolder);
+                Assert.True(loaded.LoadProjectSettingsFromFile(file));
+                Assert.Equal(0, loaded.SetPortIOSettingFromProject(0));
+                Assert.Equal(1.5f, loaded.Devices[0].parameterInfoList.Single(p => p.ParameterInfo.Index == 65).ProjectValue);
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
         }
 
         [Fact]

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using System.Text;
 using System.Xml.Serialization;
@@ -53,7 +54,7 @@ namespace IOL
                 _projectValue = ConvertValue(ParameterInfo?.Datatype, value, _projectValue);
                 // The XML text is taken after conversion. If a string fails to parse and the
                 // current value is kept, the saved text still matches the kept value.
-                _projectValueXml = _projectValue?.ToString();
+                _projectValueXml = _projectValue == null ? null : Convert.ToString(_projectValue, CultureInfo.InvariantCulture);
             }
         }
 
@@ -333,7 +334,8 @@ namespace IOL
                         result = floatValue;
                     else if (value is string stringServal)
                     {
-                        if (float.TryParse(stringServal, out float floatValueParsed))
+                        if (float.TryParse(stringServal, NumberStyles.Float, CultureInfo.InvariantCulture, out float floatValueParsed)
+                            || float.TryParse(stringServal, out floatValueParsed))
                             result = floatValueParsed;
                         else
                             result = current; // Behalte den aktuellen Wert bei, wenn die Konvertierung fehlschlägt
@@ -464,9 +466,9 @@ namespace IOL
             }
             catch (Exception)
             {
-                // A display text that cannot be parsed returns null, and the property setter then
-                // clears the stored value.
-                return null;
+                // A display text that cannot be parsed returns the current raw value, so the
+                // property setter keeps the stored value.
+                return isProject ? _projectValue : _deviceValue;
             }
         }
     }
