@@ -88,13 +88,13 @@ namespace IOL
         private decimal strToDecimal(string value)
         {
             decimal rtValue = 0;
-            // The prefix check is case-sensitive, and ToInt32 limits hex bounds to the int range,
-            // so "0xFFFFFFFF" becomes -1. Text that fails to parse becomes 0.
+            // The prefix check is case-sensitive, and hex bounds are read as unsigned 64-bit values,
+            // so "0xFFFFFFFF" stays positive. Text that fails to parse becomes 0.
             if (value.StartsWith("0x"))
             {
                 try
                 {
-                    rtValue = System.Convert.ToInt32(value, 16);
+                    rtValue = System.Convert.ToUInt64(value, 16);
                 }
                 catch
                 {
