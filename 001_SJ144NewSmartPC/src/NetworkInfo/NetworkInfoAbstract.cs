@@ -234,6 +234,10 @@ namespace NetworkInfo
       }
       finally
       {
+        if (this.commService.IsConnected())
+        {
+          Disconnect();
+        }
         IPAddr = previousAddr;
         if (wasConnected)
         {
