@@ -34,6 +34,24 @@ namespace SJ144NewSmartPC.Tests
         }
 
         [Fact]
+        public void ItemStartingInsideAByte_ContinuesInTheNextByte()
+        {
+            var master = new IOL_Master("GD-ILM16E-MLP");
+            master.UpdateIODDInfo(IolIoddTests.IoddFolder);
+            master.SetPortIOFunctionOffline(0, 0);
+            Assert.Equal(0, master.SetDevice(0, 888, 4660));
+            // Distance moved to bit offset 4: its 16 bits run from byte 4 bit 4 to byte 6 bit 3
+            master.Devices[0].pdInList.Single(pd => pd.Name == "Distance").BitOffset = 4;
+            string file = Path.Combine(dir, "shifted.csv");
+
+            Assert.Equal(0, new PLC_Linkage.PLC_Linkage { iolMaster = master }.ExportProcessDataToCsv(file, "P1", 0));
+            var lines = File.ReadAllLines(file);
+            Assert.Contains("In,4,0,Port0_Switch,BooleanT,0,1", lines);
+            Assert.Contains("In,5,0,Port0_Distance,IntegerT,4,16", lines);
+            Assert.Contains("In,6,3,Port0_Distance,IntegerT,4,16", lines);
+        }
+
+        [Fact]
         public void RefusesWithoutMaster()
         {
             string file = Path.Combine(dir, "none.csv");

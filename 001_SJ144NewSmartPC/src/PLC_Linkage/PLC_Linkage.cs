@@ -1792,8 +1792,8 @@ namespace PLC_Linkage
                     for (int i = 0; i < length; i++)
                     {
                         int curByteAddr = 0;
-                        // The bit position wraps within the byte while i/8 advances the byte every
-                        // 8 bits, counted from the item's first bit.
+                        // The bit position wraps within the byte, and the byte advances every 8
+                        // bits, counted from bit 0 of the item's starting byte.
                         int curBitAddr = (bitInByte + i) % 8;
                         // This is the number of unused bytes between the end of the data and the
                         // end of the reserved area. The LE-starts-MSB layout shifts by this
@@ -1803,7 +1803,7 @@ namespace PLC_Linkage
                         //Little endian
                         if (endian == 0)
                         {
-                            curByteAddr = baseByte + (i / 8);
+                            curByteAddr = baseByte + ((bitInByte + i) / 8);
                         }
                         //Big endian
                         if (endian == 1)
@@ -1812,7 +1812,7 @@ namespace PLC_Linkage
                             // the start. For example, minByte 6 and offset 16 give byte 4, and
                             // offset 0 gives byte 6. Bytes between minByte and maxByte stay
                             // "Reserve".
-                            curByteAddr = minByte - (offset / 8) - (i / 8);
+                            curByteAddr = minByte - (offset / 8) - ((bitInByte + i) / 8);
                         }
                         //LE starts MSB
                         if (endian == 2)
@@ -1820,7 +1820,7 @@ namespace PLC_Linkage
                             // This is the little-endian order shifted so the data ends at maxByte
                             // instead of starting at startByte. For example, bytes 4 to 7 with
                             // pdSize 3 give minByte 6 and wordCnt 1, so offset 0 lands on byte 5.
-                            curByteAddr = baseByte + (i / 8) + wordCnt;
+                            curByteAddr = baseByte + ((bitInByte + i) / 8) + wordCnt;
                         }
                         //Byte swap
                         if (endian == 3)
@@ -1828,7 +1828,7 @@ namespace PLC_Linkage
                             // Byte swap first lays out exactly like big endian. The pairwise swap
                             // that ByteSwap applies afterwards produces the final order, so the
                             // two steps must stay together.
-                            curByteAddr = minByte - (offset / 8) - (i / 8);
+                            curByteAddr = minByte - (offset / 8) - ((bitInByte + i) / 8);
                         }
 
                         // A bit that falls outside startByte..maxByte finds no entry and is
