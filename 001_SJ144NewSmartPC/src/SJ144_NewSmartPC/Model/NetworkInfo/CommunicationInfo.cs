@@ -93,7 +93,14 @@ namespace SJ144_NewSmartPC.Model.NetworkInfo
 
             // Waits at most CONNECT_TIMEOUT (3000 ms); on timeout the pending connect is not
             // cancelled and false is returned.
-            if (!tcpClient.ConnectAsync(ip, port).Wait(CONNECT_TIMEOUT))
+            try
+            {
+                if (!tcpClient.ConnectAsync(ip, port).Wait(CONNECT_TIMEOUT))
+                {
+                    return false;
+                }
+            }
+            catch (AggregateException)
             {
                 return false;
             }
@@ -181,12 +188,12 @@ namespace SJ144_NewSmartPC.Model.NetworkInfo
                 prevTimeout = netStream.ReadTimeout;
                 netStream.ReadTimeout = TimeoutValue;
 
-                if (recvSize < TEMP_BUFFER_SIZE)
+                if (recvSize > 0 && recvSize < TEMP_BUFFER_SIZE)
                 {
                     readSize = recvSize;
                 }
 
-                while (margeSize < recvSize)
+                while ((recvSize == 0 && readSize > 0) || margeSize < recvSize)
                 {
                     // Each read is limited to the bytes still expected, so it never reads past
                     // recvSize into the next reply.
