@@ -512,7 +512,9 @@ namespace SJ144_NewSmartPC.Model.NetworkInfo {
             if (!string.IsNullOrEmpty(str)) {
                 // The type text is cut at the first NUL padding character.
                 int i = str.IndexOf('\0');
-                str = str.Substring(0, i);
+                if (i >= 0) {
+                    str = str.Substring(0, i);
+                }
             }
 
             return str;
