@@ -8,8 +8,8 @@ using IPAddressSetupModel;
 namespace IPAddressSetup
 {
     /// <summary>
-    /// Owns the model and the three address sub-view-models; the button properties stay null
-    /// because nothing here assigns them.
+    /// Owns the model, the three address sub-view-models and the Apply and Reset buttons,
+    /// which the constructor creates.
     /// </summary>
     public class MainWindowViewModel : ViewModelBase, IDisposable
     {
@@ -102,8 +102,8 @@ namespace IPAddressSetup
         /// </summary>
         public bool ApplyIsEnabled
         {
-            // ApplyIsEnabled and ResetIsEnabled read _btnApplyVM and _btnResetVM, which are never
-            // assigned here, so touching either throws NullReferenceException.
+            // ApplyIsEnabled and ResetIsEnabled read _btnApplyVM and _btnResetVM, which the
+            // constructor creates.
             get { return _btnApplyVM.IsEnabled; }
             set
             {
@@ -158,6 +158,9 @@ namespace IPAddressSetup
             // Default unit address; App.OnStartup may override it with the second command-line
             // argument.
             NWUIPAddress = "192.168.250.1";
+
+            _btnApplyVM = new Button();
+            _btnResetVM = new Button();
 
         }
 
