@@ -305,9 +305,9 @@ namespace IPAddressSetupModel
 								}
 							}
 						}
-						// This check runs after every property, so once both matches are found the
-						// setting is applied again for each remaining property of the same
-						// adapter.
+						// This check runs after every property; once both matches are found the
+						// setting is applied and the remaining properties of the same adapter
+						// are skipped.
 						if (find && subFind)
 						{
                             if (netIF.DHCPEnabled)
@@ -326,6 +326,7 @@ namespace IPAddressSetupModel
                                     return false;
                                 }
                             }
+                            break;
                         }
 					}
 				}
@@ -393,6 +394,7 @@ namespace IPAddressSetupModel
                             {
                                 return false;
                             }
+                            break;
                         }
 					}
 				}
