@@ -3084,7 +3084,7 @@ namespace View.Charts.BaseGraph
                 {
                     ChannelList.Clear();
                     ChannelList = null;
-                    FeaturesTypeList.Clear();
+                    FeaturesTypeList?.Clear();
                     FeaturesTypeList = null;
                     _measLogInfo.Clear();
                     _measLogInfo = null;
