@@ -48,7 +48,8 @@ namespace View.Charts.Trigger.DataSlope
                 else
                 {
                     // The guard stops recursion with Threshold's setter. Text equal to the current
-                    // value leaves _validData as it was.
+                    // value makes the data valid again.
+                    _validData = true;
                     if (_threshold != tmp)
                     {
                         Threshold = tmp;
