@@ -376,7 +376,7 @@ namespace View.Common.Lib
                 // The dialog returns Yes or No, and closing it is reported through
                 // MessageBoxResult.
                 result = MessageBox.Show(ErrorType.GetMessage(id) + "\n\n" + what2do, App.AppName,
-                    MessageBoxButton.YesNo, MessageBoxImage.Question);
+                    MessageBoxButton.YesNo, MessageBoxImage.Question, defaultYes ? MessageBoxResult.Yes : MessageBoxResult.No);
             }
             else
             {
