@@ -518,7 +518,7 @@ namespace View.Settings.AdvancedSetting.UnitDetailSetting
                         //リモートIPアドレスが設定されてません。
                         MiscLibrary.ShowWarningMessageBox(ErrorType.ErrorTypeEnum.W0012, Properties.Resources.SettingNWU_NTPAddress);
                     }
-                    else if (SelectTimeFormat != EnumTimeFormat.DateAndTime) // fbn89590 #275 NTP使用時に日時設定が「日時」以外は動作保証外
+                    else if (SelectTimeFormat != EnumTimeFormat.DateAndTime) // NTP使用時に日時設定が「日時」以外は動作保証外
                     {
                         ret = false;
                         // 設定項目の値が不正です。項目：{項目名}
