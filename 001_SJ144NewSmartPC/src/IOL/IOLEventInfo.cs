@@ -163,10 +163,6 @@ namespace IOL
             {
                 _deviceStatus[port] = status;
             }
-            else
-            {
-                return;
-            }
         }
 
         /// <summary>
