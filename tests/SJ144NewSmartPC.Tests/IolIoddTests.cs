@@ -1,3 +1,4 @@
+using System.Xml.Linq;
 using IODD;
 
 namespace SJ144NewSmartPC.Tests
@@ -59,15 +60,39 @@ namespace SJ144NewSmartPC.Tests
             Assert.Equal(new[] { "設定値", "Gain" }, ja.ParameterInfoList.Skip(2).Take(2).Select(p => p.Name));
         }
 
-        [Theory]
-        [InlineData(-2, "Hex")]
-        [InlineData(-300, "Hex")]
-        [InlineData(-2, "Bin")]
-        [InlineData(-300, "Bin")]
-        public void DisplayText_NegativeIntegerReadsBackSigned(int raw, string format)
+        [Fact]
+        public void ProcessDataRef_ScalesTheObservedProcessData()
         {
-            string text = DataFormatConverter.ToDisplayString(raw, "IntegerT", 1, 0, format);
-            Assert.Equal(raw, DataFormatConverter.FromDisplayString(text, "IntegerT", 1, 0, format));
+            var doc = XDocument.Load(Path.Combine(IoddFolder, "Test-Sensor-IODD1.1.xml"));
+            XNamespace ns = doc.Root.Name.Namespace;
+            var ui = doc.Root.Element(ns + "UserInterface");
+            ui.Element(ns + "MenuCollection").Add(new XElement(ns + "Menu", new XAttribute("id", "M_Obs"),
+                new XElement(ns + "VariableRef", new XAttribute("variableId", "V_Setpoint"))));
+            ui.Element(ns + "SpecialistRoleMenuSet").Add(new XElement(ns + "ObservationMenu", new XAttribute("menuId", "M_Obs")));
+            ui.Add(new XElement(ns + "ProcessDataRefCollection", new XElement(ns + "ProcessDataRef", new XAttribute("processDataId", "PDIn"),
+                new XElement(ns + "ProcessDataRecordItemInfo", new XAttribute("subindex", 1), new XAttribute("gradient", "0.1"), new XAttribute("unitCode", "1013")))));
+            string folder = Directory.CreateTempSubdirectory().FullName;
+            doc.Save(Path.Combine(folder, "Test-Sensor-IODD1.1.xml"));
+
+            var manager = new IODD_Manager { IODD_Folder = folder };
+            manager.LoadIODD_Folder("en");
+            var iodd = manager.GetIODDInfo(Key);
+            iodd.CreateIODDInfo();
+            var distance = iodd.ProcessDataInfoList.Single().pdInList[0];
+            Assert.Equal((0.1m, "mm"), (distance.Gradient, distance.Unit));
+            Directory.Delete(folder, true);
+        }
+
+        [Theory]
+        [InlineData(-2, "IntegerT", 1, "Hex")]
+        [InlineData(-300, "IntegerT", 1, "Hex")]
+        [InlineData(-2, "IntegerT", 1, "Bin")]
+        [InlineData(-300, "IntegerT", 1, "Bin")]
+        [InlineData(1, "UIntegerT", 0.3333, "Dec.2")]
+        public void DisplayText_ReadsBackTheSameRaw(int raw, string type, double gradient, string format)
+        {
+            string text = DataFormatConverter.ToDisplayString(raw, type, (decimal)gradient, 0, format);
+            Assert.Equal(raw, Convert.ToInt32(DataFormatConverter.FromDisplayString(text, type, (decimal)gradient, 0, format)));
         }
     }
 }

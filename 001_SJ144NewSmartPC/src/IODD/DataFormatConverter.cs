@@ -327,9 +327,9 @@ namespace IODD
                         if (isDecimal)
                         {
                             decimal valueDecimal = decimal.Parse(displayString);
-                            // This truncates toward zero instead of rounding: "15.09" with
-                            // gradient 0.1 and offset 0 gives 150.
-                            uint valueRaw = (uint)((valueDecimal - offset) / gradient);
+                            // The result rounds to the nearest integer, as for IntegerT: "15.09"
+                            // with gradient 0.1 and offset 0 gives 151.
+                            uint valueRaw = (uint)Math.Round((valueDecimal - offset) / gradient, 0, MidpointRounding.AwayFromZero);
                             return valueRaw;
                         }
                         else if (displayFormat == "Hex")

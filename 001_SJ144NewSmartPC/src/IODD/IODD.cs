@@ -1641,8 +1641,7 @@ namespace IODD
         {
             // This is the fallback when GetGradientFromObservationMenu added nothing. The entries
             // added here are the dictionary's own objects, while entries from the ObservationMenu
-            // step come from ProcessDataInfo.DeepCopy. The loop below updates the dictionary's
-            // objects.
+            // step come from ProcessDataInfo.DeepCopy. The loop below updates the list's entries.
             if (ProcessDataInfoList.Count == 0 && ProcessDataInfoDic.Count > 0)
             {
                 foreach (var value in ProcessDataInfoDic)
@@ -1658,7 +1657,7 @@ namespace IODD
 
             // Out, inのPDそれぞれについて、個別にgradientを割り当てる。
 
-            foreach (ProcessDataInfo pInfo in ProcessDataInfoDic.Values)
+            foreach (ProcessDataInfo pInfo in ProcessDataInfoList)
             {
                 var pInList = pInfo.pdInList != null ? pInfo.pdInList : new List<ProcessData>();
 
