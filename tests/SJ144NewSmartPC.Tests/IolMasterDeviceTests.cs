@@ -90,6 +90,7 @@ namespace SJ144NewSmartPC.Tests
             Assert.Equal(0, master.SetPortIOFunction(3, 1));
             Assert.Equal(0, master.SetPortIOSetting(3, true, false));
             Assert.Equal((int)IOL_Master.DeviceType.SIO, master.GetPortIOSetting(3));
+            Assert.True(master.OverwriteDeviceToProject(3));
             ReadPortWithDevice(master, 0);
             Assert.Equal((int)IOL_Master.DeviceType.IO_Link_Device, master.GetPortIOSetting(0));
             Assert.Equal("Test Switch", master.GetDeviceName(0));
@@ -117,6 +118,10 @@ namespace SJ144NewSmartPC.Tests
 
             Assert.Equal(0, master.SetLocator(0, true));
             Assert.True(server.GetDevice(0).LocatorOn);
+
+            // a write-only text goes in its own order
+            Assert.Equal(0, master.SendDeviceCommandFromProjectValue(0, 67, 0, "AB-1"));
+            Assert.Equal("AB-1"u8.ToArray(), server.GetDevice(0).Read(67, 0));
         }
 
         [Fact]

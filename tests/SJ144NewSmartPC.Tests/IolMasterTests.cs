@@ -66,6 +66,7 @@ namespace SJ144NewSmartPC.Tests
             Assert.Equal(10u, master.MasterParams["M4"].ProjectValue);
             // an SLMP master has other parameters
             Assert.Equal(-4, new IOL_Master(new NetworkInfo.SLMP.NetworkInfo(), string.Empty).ImportProjectMasterParameters(masterFile));
+            Assert.True(new IOL_Master("GD-ILM16C-CLI", new NetworkInfo.SLMP.NetworkInfo()).MasterParams.ContainsKey("M82_CLI"));
 
             master.PortParams[0]["M29"].ProjectValue = 4660u;
             master.PortParams[0]["M41"].ProjectValue = 4u;

@@ -914,12 +914,10 @@ namespace IOL
         /// <param name="netInfo">ネットワーク接続情報</param>
         public IOL_Master(string ProductName, NetworkInfo.INetworkInfo netInfo)
         {
-            // Init runs before networkInfo is assigned here, so the UR rows are loaded regardless
-            // of netInfo.
-            Init();
-
             this.ProductName = ProductName;
             this.networkInfo = netInfo;
+            // networkInfo is assigned first, so Init filters the tables by its type.
+            Init();
         }
 
         public IOL_Master(NetworkInfo.INetworkInfo netInfo, string ProductName)
@@ -4375,13 +4373,13 @@ namespace IOL
             {
                 return false;
             }
-            if (UpdateDeviceParameterList(port, LANGUAGE_ENGLISH) != 0)
-            {
-                return false;
-            }
             if (GetDeviceType(port) == DeviceType.IO_Link_Device)
             {
                 // Fetch parameters only when IO-Link
+                if (UpdateDeviceParameterList(port, LANGUAGE_ENGLISH) != 0)
+                {
+                    return false;
+                }
                 if (GetDeviceParameters(port, null) != 0)
                 {
                     return false;
@@ -4446,9 +4444,12 @@ namespace IOL
             {
                 return -1;
             }
-            // The buffer is built little-endian on the host and reversed so the device receives
-            // the most significant byte first.
-            Array.Reverse(buff);
+            // A number is built little-endian on the host and reversed so the device receives the
+            // most significant byte first. Text bytes are sent in their own order.
+            if (param.ParameterInfo.Datatype is not ("TimeSpanT" or "StringT" or "OctetStringT" or "TimeT"))
+            {
+                Array.Reverse(buff);
+            }
 
             if ((result = networkInfo.WriteDevice((byte)port, (short)index, (byte)subindex, buff, out var receiveData))
                 != (int)NetworkInfo.Result.RESULT_OK)
